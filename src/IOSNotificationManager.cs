@@ -1,0 +1,13 @@
+using UnityEngine;
+public class IOSNotificationManager : MonoBehaviour
+{
+
+	void Start ()
+	{
+	}
+
+
+	void Update () {
+		
+	}
+}

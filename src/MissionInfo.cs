@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MissionInfo : MonoBehaviour
+{
+
+  public Text txtMissionName, txtMissionContent, txtCoins, txtXP;
+  public Image imgComplete;
+  public Button btnClaim_On, btnClaim_Off;
+
+  public void ClaimMission()
+  {
+
+  }
+
+  public void OnClick()
+  {
+    Debug.Log("what's Name Missios :" + txtMissionContent.text + ":");
+    // Stores the mission content as the key here, while LoadInfoMission checks the mission name.
+    GameConstan.isSaveSomeThing(txtMissionContent.text);
+
+    // int.Parse throws if a reward text is not a plain integer.
+    int _coin = int.Parse(txtCoins.text);
+    int _gem = int.Parse(txtXP.text);
+
+    GameConstan.AddGem(_gem);
+    GameConstan.AddCoin(_coin);
+    GameConstan.setNumberMission(-1);
+    GameManage._isClaim = true;
+  }
+}

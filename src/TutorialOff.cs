@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Ends one tutorial early, choosing its PlayerPrefs key from the step number.
+/// </summary>
+public class TutorialOff : MonoBehaviour {
+	public int step;
+
+	private string styleStep;
+	// Use this for initialization
+
+	void Start () {
+        
+	}
+
+	void OffTutorial () {
+
+		
+		// Any step outside 12 to 18 leaves styleStep unset, so FinishTutorial gets null.
+		switch (step) {
+
+        case 12:
+                styleStep = "TutorialDay2";
+			break;
+        case 13:
+				styleStep = "TutorialTimer";
+			break;
+        case 14:
+				styleStep = "TutorialHeart";
+			break;
+        case 15:
+               styleStep = "TutorialGem";
+			break;
+        case 16:
+               styleStep = "TutorialCustomerHungry";
+			break;
+        case 17:
+      
+				styleStep = "TutorialItemBurn";
+			break;
+        case 18:
+				
+				styleStep = "TutorialBin";
+			break;
+
+
+		default:
+			break;
+		}
+		TutorialController.instance.FinishTutorial (styleStep);
+	}
+}
