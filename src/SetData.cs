@@ -15,6 +15,8 @@ public class SetData : MonoBehaviour {
 	public Text nameDBButton;
 
 	void Start () {
+		if (!PlayerPrefs.HasKey ("KEY_CONTENT_PLIST"))
+			PlayerPrefs.SetString ("KEY_CONTENT_PLIST", Resources.Load<TextAsset> ("_Data/Settings").text);
 		InitValue ();
 
 

@@ -98,7 +98,7 @@ public class TimeCooking1 : MonoBehaviour
     void Update()
     {
         // Sound is paused while the game is not in play and resumes when play returns.
-        if (GameSetting._gameState != GameState.Ingame)
+        if (GameSetting._gameState != GameSetting.GameState.isPlaying)
         {
             audio.Pause();
         }
@@ -108,7 +108,7 @@ public class TimeCooking1 : MonoBehaviour
         }
 
 
-        if (GameSetting._gameState == GameState.Ingame)
+        if (GameSetting._gameState == GameSetting.GameState.isPlaying)
         {
             this._timeCook += Time.deltaTime;
             // Fill rises by deltaTime/_timeNum each frame, so it reaches 1 after about _timeNum
@@ -215,7 +215,7 @@ public class TimeCooking1 : MonoBehaviour
                         // active.
                         if (TutorialRes2.isTutorial)
                             return;
-                        if (GameSetting._gameState != GameState.Ingame)
+                        if (GameSetting._gameState != GameSetting.GameState.isPlaying)
                         {
                             this.gameObject.SetActive(false);
                             return;
@@ -307,7 +307,7 @@ public class TimeCooking1 : MonoBehaviour
                             this.gameObject.SetActive(false);
                             return;
                         }
-                        if (GameSetting._gameState != GameState.Ingame)
+                        if (GameSetting._gameState != GameSetting.GameState.isPlaying)
                         {
                             this.gameObject.SetActive(false);
                             return;

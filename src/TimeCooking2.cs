@@ -105,8 +105,8 @@ public class TimeCooking2 : MonoBehaviour
 	void Update () {
 		// Audio follows the game state each frame, so pausing the game also pauses the cooking
 		// sound.
-		if (GameSetting._gameState != GameSetting.GameStatus.HavePlayer) audio.Pause(); else audio.UnPause();
-		if(GameSetting._gameState == GameSetting.GameStatus.HavePlayer) {
+		if (GameSetting._gameState != GameSetting.GameState.isPlaying) audio.Pause(); else audio.UnPause();
+		if(GameSetting._gameState == GameSetting.GameState.isPlaying) {
 			_timeCook += Time.deltaTime;
 			// Fill rate is 1/_timeNum per second, e.g. _timeNum 5 gives 0.2 per second and a full
 			// ring after 5 s; a _timeNum of zero gives an infinite rate.
@@ -195,7 +195,7 @@ public class TimeCooking2 : MonoBehaviour
 								}
 								// Outside normal play the burn is cancelled and the clock hidden,
 								// so nothing burns behind a menu.
-								if (GameSetting._gameState != GameSetting.GameStatus.HavePlayer) {
+								if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 									gameObject.SetActive(false);
 									return;
 								}
@@ -264,7 +264,7 @@ public class TimeCooking2 : MonoBehaviour
 									gameObject.SetActive(false);
 									return;
 								}
-								if (GameSetting._gameState != GameSetting.GameStatus.HavePlayer) {
+								if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 									gameObject.SetActive(false);
 									return;
 								}

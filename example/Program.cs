@@ -1,0 +1,107 @@
+// The start: a console program that does Unity's part. It registers the scenes and prefabs the
+// scripts expect (Scenes.cs), starts at the menu, runs frames at a fixed step and reads one
+// command a line from stdin:
+//   scene N | tap PATH | drag PATH X Y | wait SECONDS | show PATH | list PATH | prefs KEY
+//   call PATH Component.Method [arg] | # comment
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+	public const float Step = 0.05f;
+
+	public static void Main (string[] args) {
+		Scenes.Register ();
+		SceneManager.LoadScene (1);
+		Host.Step (Step);
+		string line;
+		while ((line = Console.ReadLine ()) != null) {
+			line = line.Trim ();
+			if (line.Length == 0 || line.StartsWith ("#"))
+				continue;
+			Console.WriteLine ("> " + line);
+			try {
+				Run (line);
+			} catch (Exception e) {
+				Console.WriteLine ("error: " + e.Message);
+			}
+		}
+		PlayerPrefs.Save ();
+	}
+
+	public static void Run (string line) {
+		string[] p = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		switch (p [0]) {
+		case "scene":
+			SceneManager.LoadScene (int.Parse (p [1]));
+			Host.Step (Step);
+			break;
+		case "tap":
+			Host.Tap (Find (p [1]));
+			Host.Step (Step);
+			break;
+		case "drag":
+			Host.Drag (Find (p [1]), new Vector3 (float.Parse (p [2]), float.Parse (p [3]), 0));
+			Host.Step (Step);
+			break;
+		case "wait":
+			Host.Run (float.Parse (p [1]), Step);
+			break;
+		case "show":
+			Console.WriteLine (Describe (Find (p [1])));
+			break;
+		case "list":
+			foreach (Transform child in Find (p [1]).transform)
+				Console.WriteLine ("  " + Describe (child.gameObject));
+			break;
+		case "prefs":
+			Console.WriteLine (p [1] + " = " + (PlayerPrefs.HasKey (p [1]) ? Pref (p [1]) : "(none)"));
+			break;
+		case "call":
+			string[] m = p [2].Split ('.');
+			Component c = Find (p [1]).GetComponents<Component> ().First (x => x.GetType ().Name == m [0]);
+			MethodInfo method = c.GetType ().GetMethod (m [1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+			object[] arg = method.GetParameters ().Length == 0 ? null
+				: new[] { Convert.ChangeType (p [3], method.GetParameters () [0].ParameterType) };
+			object result = method.Invoke (c, arg);
+			if (result != null)
+				Console.WriteLine (result);
+			Host.Step (Step);
+			break;
+		default:
+			Console.WriteLine ("unknown command: " + p [0]);
+			break;
+		}
+	}
+
+	static GameObject Find (string path) {
+		GameObject go = Host.FindLive (path);
+		if (go == null)
+			throw new ArgumentException ("no object " + path);
+		return go;
+	}
+
+	static string Pref (string key) {
+		string s = PlayerPrefs.GetString (key, null);
+		if (!string.IsNullOrEmpty (s))
+			return s.Length > 60 ? s.Substring (0, 60) + "..." : s;
+		int i = PlayerPrefs.GetInt (key, int.MinValue);
+		return i != int.MinValue ? i.ToString () : PlayerPrefs.GetFloat (key).ToString ();
+	}
+
+	/// <summary>One line: name, active state, and what its Text, Image and Button show.</summary>
+	public static string Describe (GameObject go) {
+		string s = go.name + (go.activeInHierarchy ? " [active]" : go.activeSelf ? " [hidden by parent]" : " [inactive]");
+		Text text = go.GetComponent<Text> ();
+		if (text != null)
+			s += " text=\"" + text.text + "\"";
+		Image image = go.GetComponent<Image> ();
+		if (image != null)
+			s += " sprite=" + (image.sprite != null ? image.sprite.name : "none") + (image.fillAmount < 1 ? " fill=" + image.fillAmount.ToString ("0.00") : "") + (image.enabled ? "" : " (image off)");
+		return s;
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Upgrade tutorial: LevelScreen starts it at level 5 until "TutorialUpgrade" is saved; while it
+/// runs, Play is blocked and an unaffordable upgrade just closes its popup. This panel in the
+/// upgrade shop shows only while it runs, and finishing it saves the key.
+/// </summary>
+public class TutorialUpgrade : MonoBehaviour {
+
+	public static bool isTutorial;
+
+	void OnEnable () {
+		if (!isTutorial) {
+			gameObject.SetActive (false);
+		}
+	}
+
+	public void FinishTutorial () {
+		isTutorial = false;
+		PlayerPrefs.SetInt ("TutorialUpgrade", 1);
+		gameObject.SetActive (false);
+	}
+}

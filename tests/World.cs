@@ -1,0 +1,35 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the example does: fresh saved data in a temp file, the scenes registered,
+/// the menu loaded; then taps and waits by object path.
+/// </summary>
+public static class World
+{
+	public static void Start () {
+		PlayerPrefs.FilePath = Path.Combine (Path.GetTempPath (), "game-tests", "PlayerPrefs.txt");
+		Host.Reset ();
+		PlayerPrefs.DeleteAll ();
+		Scenes.Register ();
+		SceneManager.LoadScene (1);
+		Host.Run (0.1f, Program.Step);
+	}
+
+	public static void Run (params string[] commands) {
+		foreach (string command in commands)
+			Program.Run (command);
+	}
+
+	public static GameObject Find (string path) {
+		return Host.FindLive (path);
+	}
+
+	public static string Text (string path) {
+		return Find (path).GetComponent<UnityEngine.UI.Text> ().text;
+	}
+}
