@@ -12,7 +12,14 @@ public static partial class Scenes
 		Host.RegisterScene (2, "Map", Map);
 		Host.RegisterPrefab ("Loading", Loading);
 		Host.RegisterPrefab ("Prefab/starUpgrade", () => Add<Image> ("starUpgrade").gameObject);
+		RegisterRestaurants ();
+		RegisterShops ();
 	}
+
+	// Filled by the files that build the restaurant scenes, the upgrade shops and the map's popups.
+	static partial void RegisterRestaurants ();
+	static partial void RegisterShops ();
+	static partial void MapExtras (GameObject canvas, LoadData data, LevelScreen screen);
 
 	/// <summary>Scene 1: the menu (SetData) and the objects that live across scenes.</summary>
 	static void Menu () {
@@ -81,6 +88,7 @@ public static partial class Scenes
 		tutorial.steps = Objs ("Step", 8, tutorial.gameObject, false);
 		foreach (GameObject step in tutorial.steps)
 			Button ("Close", step, tutorial, "Close");
+		MapExtras (canvas, data, screen);
 		Fill (canvas);
 	}
 }
