@@ -1,8 +1,9 @@
 // The start: a console program that does Unity's part. It registers the scenes and prefabs the
 // scripts expect (Scenes.cs), starts at the menu, runs frames at a fixed step and reads one
 // command a line from stdin:
-//   scene N | tap PATH | drag PATH X Y | wait SECONDS | show PATH | list PATH | prefs KEY
-//   call PATH Component.Method [arg] | # comment
+//   scene N | tap PATH | drag PATH X Y | wait SECONDS | show PATH | list PATH (/ for the roots)
+//   prefs KEY | setpref KEY INT (as a saved game would hold it) | seed N (repeatable draws)
+//   call PATH Component.Method [arg] | inspect PATH Component (its public fields) | # comment
 using System;
 using System.Linq;
 using System.Reflection;
@@ -55,8 +56,25 @@ public static class Program
 			Console.WriteLine (Describe (Find (p [1])));
 			break;
 		case "list":
-			foreach (Transform child in Find (p [1]).transform)
-				Console.WriteLine ("  " + Describe (child.gameObject));
+			if (p [1] == "/")
+				foreach (GameObject root in Host.LiveRoots)
+					Console.WriteLine ("  " + Describe (root));
+			else
+				foreach (Transform child in Find (p [1]).transform)
+					Console.WriteLine ("  " + Describe (child.gameObject));
+			break;
+		case "inspect":
+			Component target = Find (p [1]).GetComponents<Component> ().First (x => x.GetType ().Name == p [2]);
+			foreach (FieldInfo f in target.GetType ().GetFields ()) {
+				object v = f.GetValue (target);
+				Console.WriteLine ("  " + f.Name + " = " + (v is Array a ? string.Join (",", a.Cast<object> ()) : v));
+			}
+			break;
+		case "seed":
+			UnityEngine.Random.InitState (int.Parse (p [1]));
+			break;
+		case "setpref":
+			PlayerPrefs.SetInt (p [1], int.Parse (p [2]));
 			break;
 		case "prefs":
 			Console.WriteLine (p [1] + " = " + (PlayerPrefs.HasKey (p [1]) ? Pref (p [1]) : "(none)"));
@@ -95,7 +113,8 @@ public static class Program
 
 	/// <summary>One line: name, active state, and what its Text, Image and Button show.</summary>
 	public static string Describe (GameObject go) {
-		string s = go.name + (go.activeInHierarchy ? " [active]" : go.activeSelf ? " [hidden by parent]" : " [inactive]");
+		string s = go.name + (go.activeInHierarchy ? " [active]" : go.activeSelf ? " [hidden by parent]" : " [inactive]")
+			+ " at " + go.transform.localPosition.x.ToString ("0") + "," + go.transform.localPosition.y.ToString ("0");
 		Text text = go.GetComponent<Text> ();
 		if (text != null)
 			s += " text=\"" + text.text + "\"";

@@ -73,7 +73,7 @@ public static partial class Scenes
 
 		data.Drag_Level = new DragSelectLevel[90];
 		for (int i = 0; i < 90; i++) {
-			GameObject button = Obj ("Level" + (i + 1), data.grid).At (-200 * i, 0);
+			GameObject button = Obj ("Level" + (i + 1), data.grid).At (200 * i, 0);
 			DragSelectLevel level = data.Drag_Level [i] = button.AddComponent<DragSelectLevel> ();
 			level.idLevel = i + 1;
 			level.imageButton = button.AddComponent<Image> ();

@@ -9,34 +9,34 @@ public class AnimationNewMaterial2 : MonoBehaviour
 {
     private void Start()
     {
-        DragButton2 dragBtn = this.gameObject.GetComponent<DragButton2>();
+        DragButton1 dragBtn = this.gameObject.GetComponent<DragButton1>();
         switch (GameSetting.Num_Levels)
         {
             case 32:
                 // The PlayerPrefs key is written before the animation starts, so leaving the level
                 // partway through still counts as having seen it.
-                if (dragBtn.FoodID == DragButton2.Function.Taco && !PlayerPrefs.HasKey("OpenTaco"))
+                if (dragBtn.FoodID == DragButton1.Function.Taco && !PlayerPrefs.HasKey("OpenTaco"))
                 {
                     PlayerPrefs.SetInt("OpenTaco", 1);
                     StartCoroutine(AnimationOpenTaco());
                 }
                 break;
             case 33:
-                if (dragBtn.FoodID == DragButton2.Function.Nacho && !PlayerPrefs.HasKey("OpenNacho"))
+                if (dragBtn.FoodID == DragButton1.Function.Nacho && !PlayerPrefs.HasKey("OpenNacho"))
                 {
                     PlayerPrefs.SetInt("OpenNacho", 1);
                     StartCoroutine(AnimationStart());
                 }
                 break;
             case 34:
-                if (dragBtn.FoodID == DragButton2.Function.Guacaole && !PlayerPrefs.HasKey("OpenGuacaole"))
+                if (dragBtn.FoodID == DragButton1.Function.Guacaole && !PlayerPrefs.HasKey("OpenGuacaole"))
                 {
                     PlayerPrefs.SetInt("OpenGuacaole", 1);
                     StartCoroutine(AnimationStart());
                 }
                 break;
             case 35:
-                if (dragBtn.FoodID == DragButton2.Function.Chilli && !PlayerPrefs.HasKey("OpenChilli"))
+                if (dragBtn.FoodID == DragButton1.Function.Chilli && !PlayerPrefs.HasKey("OpenChilli"))
                 {
                     PlayerPrefs.SetInt("OpenChilli", 1);
                     StartCoroutine(AnimationStart());
@@ -44,7 +44,7 @@ public class AnimationNewMaterial2 : MonoBehaviour
 
                 break;
             case 36:
-                if (dragBtn.FoodID == DragButton2.Function.Yorgurt && !PlayerPrefs.HasKey("OpenYorgurt"))
+                if (dragBtn.FoodID == DragButton1.Function.Yorgurt && !PlayerPrefs.HasKey("OpenYorgurt"))
                 {
                     PlayerPrefs.SetInt("OpenYorgurt", 1);
                     StartCoroutine(AnimationStart());

@@ -90,7 +90,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			GameSetting.PriceGuacaole = Price;
 			break;
 		case Function.Chilli:
-			LoadPrice(11, GameSetting.PriceChilli);
+			LoadPrice(11, GameSetting.ChilliUp);
 			GameSetting.PriceChilli = Price;
 			break;
 		case Function.Yorgurt:

@@ -192,10 +192,10 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
                         this.transform.Find("Glass").GetComponent<UnityEngine.UI.Image>().sprite = Resources.Load<Sprite>("Restaurant2/glass0");
                         GameObject clock = this.transform.Find("Clock").gameObject;
                         clock.SetActive(true);
-                        clock.GetComponent<TimeCooking>()._timeNum = GameSetting.TimeSoda;
+                        clock.GetComponent<TimeCooking1>()._timeNum = GameSetting.TimeSoda;
                         if (GameConstan.fastCooking)
                         {
-                            clock.GetComponent<TimeCooking>()._timeNum = GameSetting.TimeSoda / 2f;
+                            clock.GetComponent<TimeCooking1>()._timeNum = GameSetting.TimeSoda / 2f;
                         }
                     }
                     //Nachos
@@ -461,10 +461,10 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
             this.transform.Find("Glass").GetComponent<UnityEngine.UI.Image>().sprite = Resources.Load<Sprite>("Restaurant2/glass0");
             GameObject clock = this.transform.Find("Clock").gameObject;
             clock.SetActive(true);
-            clock.GetComponent<TimeCooking>()._timeNum = GameSetting.TimeSoda;
+            clock.GetComponent<TimeCooking1>()._timeNum = GameSetting.TimeSoda;
             if (GameConstan.fastCooking)
             {
-                clock.GetComponent<TimeCooking>()._timeNum = GameSetting.TimeSoda/2f;
+                clock.GetComponent<TimeCooking1>()._timeNum = GameSetting.TimeSoda/2f;
             }
         }
     }

@@ -412,6 +412,7 @@ public class GameManage : MonoBehaviour
         {
             Time.timeScale = 1f;
             settime = 0;
+            GameSetting._gameState = GameSetting.GameState.isPlaying;
         }
     }
 

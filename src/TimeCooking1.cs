@@ -186,8 +186,8 @@ public class TimeCooking1 : MonoBehaviour
             {
                 if (this._timeCook >= this._timeNum && this.isDone == false)
                 {
-                    // The soda becomes servable as food id 8 only once it is full.
-                    this.transform.GetComponentInParent<DragOderFood1>().idFood = 8;
+                    // The drink becomes servable as food id 12, restaurant 2's drink, only once it is full.
+                    this.transform.GetComponentInParent<DragOderFood1>().idFood = 12;
                     this._timeCook = 0;
                     this.gameObject.SetActive(false);
                     SoundManager.instance.Sound_dinkDone();
