@@ -43,6 +43,12 @@ public static class Build
 	}
 
 	/// <summary>A child with an Image and a Button whose onClick calls target.method, as set in a scene.</summary>
+	public static GameObject Button (string name, GameObject parent, UnityEngine.Object target, string method, bool arg) {
+		GameObject go = Button (name, parent, null, null);
+		go.GetComponent<Button> ().onClick.AddPersistentListener (target, method, arg);
+		return go;
+	}
+
 	public static GameObject Button (string name, GameObject parent, UnityEngine.Object target, string method, int? arg = null) {
 		GameObject go = Obj (name, parent);
 		go.AddComponent<Image> ();

@@ -28,6 +28,12 @@ public static partial class Scenes
 			Host.RegisterPrefab (plain, () => Obj (plain.Substring (plain.IndexOf ('/') + 1)));
 		Host.RegisterPrefab ("Prefab/Bonus", () => Filled (Add<BonusController> ("Bonus")));
 		Host.RegisterPrefab ("Prefab/Combo", () => Filled (Add<ComboController> ("Combo")));
+		Host.RegisterPrefab ("Prefab/Rating", () => {
+			RatingManager rating = Add<RatingManager> ("Rating");
+			Button ("Rate", rating.gameObject, rating, "SendRate");
+			Button ("Close", rating.gameObject, rating, "closeRate");
+			return Filled (rating);
+		});
 		Host.RegisterPrefab ("Prefab/Expressions", () => Filled (Add<ExpressionsController> ("Expressions")));
 	}
 
@@ -205,18 +211,24 @@ public static partial class Scenes
 		manage.RecycleBin.AddComponent<Animator> ();
 
 		// The popups, closed until the game raises them.
-		manage._gameWin = Obj ("Win", canvas, false);
+		manage._gameWin = Add<GameWin> ("Win", canvas, false).gameObject;
 		manage._gameWin.AddComponent<AudioSource> ();
 		Button ("Next", manage._gameWin, manage, "GameWin");
-		manage._gameLose = Add<GameLost> ("Lose", canvas, false).gameObject;
+		GameLost lost = Add<GameLost> ("Lose", canvas, false);
+		Button ("Map", lost.gameObject, lost, "BackToMap");
+		manage._gameLose = lost.gameObject;
 		manage.gemPopup = Obj ("GemPopup", canvas, false);
 		manage._CusBuy = BuyMore ("CusBuy", canvas, manage, "NeedCusbuy");
 		manage._CusBuyTime = BuyMore ("CusBuyTime", canvas, manage, "NeedTimeBuy");
 		manage.popupPause = Obj ("Pause", canvas, false);
 		Button ("ButtonSound", manage.popupPause, manage, "toggleMusic");
-		Button ("Resume", manage.popupPause, manage, "ResumeGame").GetComponent<Button> ().onClick.AddPersistentListener (manage.popupPause, "SetActive", false);
+		Button ("Resume", manage.popupPause, manage.popupPause, "SetActive", false).GetComponent<Button> ().onClick.AddPersistentListener (manage, "ResumeGame");
 		Button ("PauseButton", canvas, manage, "PauseGame");
-		foreach (string popup in new[] { "goldPopup", "PopupStarterPack", "_gameMission", "closed", "panelPopUp" })
+		IAPManagerStarterPack pack = Add<IAPManagerStarterPack> ("PopupStarterPack", canvas, false);
+		manage.PopupStarterPack = pack.gameObject;
+		Button ("Buy", pack.gameObject, pack, "buyIAPs");
+		Button ("Close", pack.gameObject, pack.gameObject, "SetActive", false);
+		foreach (string popup in new[] { "goldPopup", "_gameMission", "closed", "panelPopUp" })
 			Set (manage, popup, Obj (popup, canvas, false));
 		BackgroudMusic music = Add<BackgroudMusic> ("BackgroundMusic", canvas);
 		music.audio = music.gameObject.AddComponent<AudioSource> ();

@@ -1,11 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// The lose popup of a restaurant.
+/// The lose popup of a restaurant: counts the loss, lets GameManage pick the rating popup, starter
+/// pack or ad for the games played, and leads back to the map.
 /// </summary>
 public class GameLost : MonoBehaviour {
 
 	// Set when the level is lost by a mistake (burnt or binned food, an unserved customer) rather
 	// than by missing the goal.
 	public static bool errorPlay;
+
+	void OnEnable () {
+		PlayerPrefs.SetInt ("indextGameLost", PlayerPrefs.GetInt ("indextGameLost") + 1);
+		GameManage.instance.showRateCouter (PlayerPrefs.GetInt ("indextGameLost") + PlayerPrefs.GetInt ("IndextGameWin"));
+	}
+
+	public void BackToMap () {
+		SoundManager.instance.SoundButtonClick ();
+		GameManage.instance.loadingDay (transform.root, 3, 2);
+	}
 }

@@ -18,14 +18,14 @@ public class LogicShowPopupGameoverController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Picks the popup after a lost round. Once the "Rating this game" key exists, the rating
+	/// Picks the popup after a lost round. Once the "isAlreadyRateGame" key exists, the rating
 	/// branch is skipped for good and only the starter pack or ads remain. Counters are copied from
 	/// the plist into PlayerPrefs on every call.
 	/// </summary>
 	public static void showRateCouter (int numberGameover) {
 		Dictionary<string, object> dict1 = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
 		// key
-		if (PlayerPrefs.HasKey ("Rating this game") == true) {
+		if (PlayerPrefs.HasKey ("isAlreadyRateGame") == true) {
 			Debug.Log ("i'm rated this game");
 			showSbrOrAds (numberGameover);
 		} else {

@@ -37,7 +37,7 @@ public class TopBar : MonoBehaviour {
 	/// The value the level's goal counts: hearts for isFinish 3, 10, 13, 15, gems for 4, 12, 14,
 	/// coins otherwise (the same split GameManage.CheckGameOver judges by).
 	/// </summary>
-	int GoalValue () {
+	public int GoalValue () {
 		switch (GameSetting.isFinish) {
 		case 3:
 		case 10:
