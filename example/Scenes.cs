@@ -11,7 +11,7 @@ public static partial class Scenes
 		Host.RegisterScene (1, "Menu", Menu);
 		Host.RegisterScene (2, "Map", Map);
 		Host.RegisterPrefab ("Loading", Loading);
-		Host.RegisterPrefab ("Prefab/starUpgrade", () => Add<Image> ("starUpgrade").gameObject);
+		Host.RegisterPrefab ("Prefab/starUpgrade", () => Add<AudioSource> ("starUpgrade").gameObject.AddComponent<Image> ().gameObject);
 		RegisterRestaurants ();
 		RegisterShops ();
 	}

@@ -248,7 +248,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
             case Product_Type1.Burrito:
                 if (!PlayerPrefs.HasKey("BurritoUp"))
                 {
-					PlayerPrefs.SetInt("BurritoUp", GameSetting.BurgerUp);
+					PlayerPrefs.SetInt("BurritoUp", GameSetting.BurritoUp);
                 }
                 else
                 {
@@ -289,7 +289,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-					GameSetting.HotdogUp = PlayerPrefs.GetInt("TacoUp");
+					GameSetting.TacoUp = PlayerPrefs.GetInt("TacoUp");
                 }
                 for (int i = 0; i < 3; i++)
                 {
@@ -327,18 +327,18 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-					GameSetting.MeatUp = PlayerPrefs.GetInt("Meat2Up");
+					GameSetting.Meat2Up = PlayerPrefs.GetInt("Meat2Up");
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                if (i == GameSetting.MeatUp - 1)
+                if (i == GameSetting.Meat2Up - 1)
                         MeatLv[i].SetActive(true);
                     else
                         MeatLv[i].SetActive(false);
                 }
-                if (GameSetting.MeatUp < 3)
+                if (GameSetting.Meat2Up < 3)
                 {
-									LoadInfo(idProduct, GameSetting.MeatUp + 1);
+									LoadInfo(idProduct, GameSetting.Meat2Up + 1);
 								if (priceGem > 0) {
 									txtPriceCoin.text = price.ToString ();
 									txtPriceGem.text = priceGem.ToString ();
@@ -363,18 +363,18 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-					GameSetting.CheeseUp = PlayerPrefs.GetInt("Cheese2Up");
+					GameSetting.Cheese2Up = PlayerPrefs.GetInt("Cheese2Up");
                 }
                 for (int i = 0; i < 3; i++)
                 {
-					if (i == GameSetting.CheeseUp - 1)
+					if (i == GameSetting.Cheese2Up - 1)
                         CheeseLv[i].SetActive(true);
                     else
                         CheeseLv[i].SetActive(false);
                 }
-                if (GameSetting.CheeseUp < 3)
+                if (GameSetting.Cheese2Up < 3)
                 {
-									LoadInfo(idProduct, GameSetting.CheeseUp + 1);
+									LoadInfo(idProduct, GameSetting.Cheese2Up + 1);
 								if (priceGem > 0) {
 									txtPriceCoin.text = price.ToString ();
 									txtPriceGem.text = priceGem.ToString ();

@@ -150,6 +150,7 @@ public class LevelScreen : MonoBehaviour
     }
     public void afterLoading()
     {
+        LoadData.fromUgrade = true;
         UnityEngine.SceneManagement.SceneManager.LoadScene(2);
         SoundManager.instance.SoundButtonClick();
     }

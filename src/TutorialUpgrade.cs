@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Upgrade tutorial: LevelScreen starts it at level 5 until "TutorialUpgrade" is saved; while it
 /// runs, Play is blocked and an unaffordable upgrade just closes its popup. This panel in the
-/// upgrade shop shows only while it runs, and finishing it saves the key.
+/// upgrade shop shows only while it runs; the free pan upgrade (rank 2 of the round pan costs
+/// nothing) finishes it and saves the key.
 /// </summary>
 public class TutorialUpgrade : MonoBehaviour {
 
@@ -12,6 +13,12 @@ public class TutorialUpgrade : MonoBehaviour {
 	void OnEnable () {
 		if (!isTutorial) {
 			gameObject.SetActive (false);
+		}
+	}
+
+	void Update () {
+		if (isTutorial && GameSetting.Round_Pan_Num > 1) {
+			FinishTutorial ();
 		}
 	}
 
