@@ -2,11 +2,12 @@
 // scripts expect (Scenes.cs), starts at the menu, runs frames at a fixed step and reads one
 // command a line from stdin:
 //   scene N | tap PATH | drag PATH X Y | wait SECONDS | show PATH | list PATH | prefs KEY
-//   call PATH Component.Method [arg] | # comment
+//   call PATH Component.Method [args] | notifications | mixer PATH PARAM | # comment
 using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -65,12 +66,21 @@ public static class Program
 			string[] m = p [2].Split ('.');
 			Component c = Find (p [1]).GetComponents<Component> ().First (x => x.GetType ().Name == m [0]);
 			MethodInfo method = c.GetType ().GetMethod (m [1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			object[] arg = method.GetParameters ().Length == 0 ? null
-				: new[] { Convert.ChangeType (p [3], method.GetParameters () [0].ParameterType) };
+			object[] arg = method.GetParameters ().Select ((x, i) => Convert.ChangeType (p [3 + i], x.ParameterType)).ToArray ();
 			object result = method.Invoke (c, arg);
 			if (result != null)
 				Console.WriteLine (result);
 			Host.Step (Step);
+			break;
+		case "notifications":
+			foreach (var n in Assets.SimpleAndroidNotifications.NotificationManager.Scheduled)
+				Console.WriteLine ("  #" + n.Id + " in " + n.Delay.TotalMinutes + " min: " + n.Title + " / " + n.Message);
+			break;
+		case "mixer":
+			foreach (MonoBehaviour script in Find (p [1]).GetComponents<MonoBehaviour> ())
+				foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+					if (f.GetValue (script) is AudioMixer mixer)
+						Console.WriteLine (p [2] + " = " + (mixer.GetFloat (p [2], out float value) ? value.ToString () : "(none)"));
 			break;
 		default:
 			Console.WriteLine ("unknown command: " + p [0]);
@@ -78,11 +88,22 @@ public static class Program
 		}
 	}
 
+	// PATH may pick one of same-named children by its index: "Canvas/Grid/Row(Clone)#1/Claim".
 	static GameObject Find (string path) {
-		GameObject go = Host.FindLive (path);
+		int hash = path.IndexOf ('#');
+		GameObject go = hash < 0 ? Host.FindLive (path) : Nth (path.Substring (0, hash), path.Substring (hash + 1));
 		if (go == null)
 			throw new ArgumentException ("no object " + path);
 		return go;
+	}
+
+	static GameObject Nth (string head, string tail) {
+		int cut = head.LastIndexOf ('/'), slash = tail.IndexOf ('/');
+		string name = head.Substring (cut + 1);
+		Transform row = Find (head.Substring (0, cut)).transform.Cast<Transform> ().Where (t => t.name == name)
+			.ElementAtOrDefault (int.Parse (slash < 0 ? tail : tail.Substring (0, slash)));
+		Transform found = row == null || slash < 0 ? row : row.Find (tail.Substring (slash + 1));
+		return found == null ? null : found.gameObject;
 	}
 
 	static string Pref (string key) {

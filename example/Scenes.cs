@@ -30,6 +30,8 @@ public static partial class Scenes
 		Button ("Reset", canvas, data, "resetUpgrade");
 		Add<SoundManager> ("SoundManager").gameObject.AddComponent<AudioSource> ();
 		Immortal immortal = Add<Immortal> ("Immortal");
+		Button ("Mute", immortal.gameObject, immortal, "MuteSound");
+		Button ("Unmute", immortal.gameObject, immortal, "UnmuteSound");
 		Add<NotificationManager> ("NotificationManager");
 		Add<BackgroudMusic> ("BackgroundMusic").gameObject.AddComponent<AudioSource> ();
 		Fill (canvas);

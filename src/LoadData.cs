@@ -21,6 +21,9 @@ public class LoadData : MonoBehaviour
   private void Start()
   {
     instance = this;
+    // Boosts act from restaurant 2 on: reaching level 31, 32, 33 unlocks startBoost1..3.
+    for (int b = 1; b <= 3 && PlayerPrefsX.GetInt("Levels", 1) >= 30 + b; b++)
+      GameConstan.isSaveSomeThing("startBoost" + b);
 
     // The flag is cleared before use, so the star-upgrade marker appears only once per unlock.
     if (PlayerPrefsX.GetBool("openNewLevel", false))

@@ -47,7 +47,7 @@ public class MisionManage : MonoBehaviour
       //when missions finish
       if (Convert.ToInt32(_mis.CUR_RESULT) >= Convert.ToInt32(_mis.FINISH_RESULT))
       {
-        if (Convert.ToInt32(_mis.IS_FINISH) == 1)
+        if (Convert.ToInt32(_mis.IS_FINISH) == 1 || PlayerPrefs.HasKey(_mis.CONTENT))
         {
           //== 1
           showCompleteImage();

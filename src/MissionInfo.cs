@@ -16,8 +16,11 @@ public class MissionInfo : MonoBehaviour
   public void OnClick()
   {
     Debug.Log("what's Name Missios :" + txtMissionContent.text + ":");
-    // Stores the mission content as the key here, while LoadInfoMission checks the mission name.
+    // The mission content marks it claimed (LoadInfoMission then shows it complete); the name
+    // marks it counted.
     GameConstan.isSaveSomeThing(txtMissionContent.text);
+    btnClaim_On.gameObject.SetActive(false);
+    imgComplete.gameObject.SetActive(true);
 
     // int.Parse throws if a reward text is not a plain integer.
     int _coin = int.Parse(txtCoins.text);

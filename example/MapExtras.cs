@@ -1,0 +1,100 @@
+// The map scene's other objects: the boost tiles in the level popup with their gem-buy popups, the
+// missions popup and its row prefab, the gem shop with the starter pack, the heart shop, the heart
+// and gem reward popups, and the shop link. The gem and heart shops open from the top bar's buttons,
+// wired to GameObject.SetActive as a scene does; no script here opens the reward popups.
+using UnityEngine;
+using UnityEngine.UI;
+using static Build;
+
+public static partial class Scenes
+{
+	static partial void MapExtras (GameObject canvas, LoadData data, LevelScreen screen) {
+		GameObject gemShop = GemShop (canvas);
+		GameObject boosts = Obj ("Boosts", screen.gameObject);
+		Boost<NotFireBoost> ("NotFire", boosts, canvas, gemShop);
+		Boost<BoostDoubleCoin> ("DoubleCoin", boosts, canvas, gemShop);
+		Boost<BoostFastCook> ("FastCook", boosts, canvas, gemShop);
+
+		GameObject missionButton = Button ("MissionButton", canvas, null, null);
+		missionBtnController missions = missionButton.AddComponent<missionBtnController> ();
+		missionButton.GetComponent<Button> ().onClick.AddPersistentListener (missions, "missonClick");
+		MisionManage manage = Add<MisionManage> ("Missions", canvas, false);
+		manage._Grid = Obj ("Grid", manage.gameObject).transform;
+		manage._misson = Host.MakePrefab (MissionRow);
+		missions.misson = manage.gameObject;
+		Button ("Close", manage.gameObject, missions, "ClosePopup");
+
+		BoostShopControler heartShop = Add<BoostShopControler> ("HeartShop", canvas, false);
+		heartShop.numberHeart = Add<Text> ("Hearts", heartShop.gameObject);
+		Button ("Close", heartShop.gameObject, heartShop, "closeBoostShop");
+		Opener ("AddGems", canvas.transform.Find ("TopBar").gameObject, gemShop, true);
+		Opener ("AddHearts", canvas.transform.Find ("TopBar").gameObject, heartShop.gameObject, true);
+
+		GameObject buyHeart = Add<BuyHeart> ("BuyHeart", canvas, false).gameObject;
+		reward1Gem heart = Add<reward1Gem> ("RewardHeart", buyHeart);
+		Button ("Close", heart.gameObject, heart, "ClosedPopupRewardHeart");
+		reward1Gem gem = Add<reward1Gem> ("RewardGem", canvas, false);
+		Button ("Close", gem.gameObject, gem, "ClosedPopup");
+
+		GameObject shop = Button ("RealShop", canvas, null, null);
+		shop.GetComponent<Button> ().onClick.AddPersistentListener (shop.AddComponent<RealShopManager> (), "SendToShop");
+	}
+
+	/// <summary>A boost tile (lock, item that toggles the boost, count badge, buy button) and its buy popup.</summary>
+	static void Boost<T> (string kind, GameObject boosts, GameObject canvas, GameObject gemShop) where T : MonoBehaviour {
+		T tile = Add<T> (kind, boosts);
+		BuyBoost buy = Add<BuyBoost> ("Buy" + kind, canvas, false);
+		buy.kindBoost = kind;
+		Set (buy, "GemShop", gemShop);
+		Button ("Buy", buy.gameObject, buy, "ClickBuyBoost");
+		Button ("Close", buy.gameObject, buy, "ClosedPopup");
+		Set (tile, "imageLock", Add<Image> ("Lock", tile.gameObject));
+		Set (tile, "itemBoost", Button ("Item", tile.gameObject, tile, "ClickUsed").GetComponent<Image> ());
+		GameObject used = Obj ("Used", tile.gameObject, false);
+		Set (tile, "UsedBoost", used);
+		Set (tile, "numberText", Add<Text> ("Number", used));
+		GameObject buyButton = Button ("BuyButton", tile.gameObject, tile, "ClickBuy");
+		buyButton.SetActive (false);
+		Set (tile, "btnBuyBoost", buyButton);
+		Set (tile, "popUpBuyBoost", buy.gameObject);
+	}
+
+	/// <summary>The gem shop: one button per pack (named as IAPManagerGem.buyIAPs reads them) and the starter pack.</summary>
+	static GameObject GemShop (GameObject canvas) {
+		IAPManagerGem shop = Add<IAPManagerGem> ("GemShop", canvas, false);
+		string[] packs = { "5Gems", "30Gems", "60Gems", "juniorpack", "sounspack" };
+		shop.arrayCurrencyText = new Text[6];
+		shop.arrayPriceText = new Text[5];
+		for (int i = 0; i < packs.Length; i++) {
+			GameObject pack = Button (packs [i], shop.gameObject, null, null);
+			pack.GetComponent<Button> ().onClick.AddPersistentListener (shop, "buyIAPs", packs [i]);
+			shop.arrayCurrencyText [i] = Add<Text> ("Currency", pack);
+			shop.arrayPriceText [i] = Add<Text> ("Price", pack);
+		}
+		IAPManagerStarterPack starter = Add<IAPManagerStarterPack> ("StarterPack", shop.gameObject);
+		starter.startPackPrice = Add<Text> ("Price", starter.gameObject);
+		shop.arrayCurrencyText [5] = Add<Text> ("Currency", starter.gameObject);
+		Button ("btnBuyStarterPack", starter.gameObject, starter, "buyIAPs");
+		Opener ("Close", shop.gameObject, shop.gameObject, false);
+		return shop.gameObject;
+	}
+
+	/// <summary>The row prefab MisionManage copies per mission.</summary>
+	static GameObject MissionRow () {
+		MissionInfo row = Add<MissionInfo> ("Mission");
+		row.txtMissionName = Add<Text> ("Name", row.gameObject);
+		row.txtMissionContent = Add<Text> ("Content", row.gameObject);
+		row.txtCoins = Add<Text> ("Coins", row.gameObject);
+		row.txtXP = Add<Text> ("Gems", row.gameObject);
+		row.imgComplete = Add<Image> ("Complete", row.gameObject, false);
+		row.btnClaim_On = Button ("Claim", row.gameObject, row, "OnClick").GetComponent<Button> ();
+		row.btnClaim_On.gameObject.SetActive (false);
+		row.btnClaim_Off = Button ("ClaimOff", row.gameObject, null, null).GetComponent<Button> ();
+		return row.gameObject;
+	}
+
+	/// <summary>A button that shows or hides target (GameObject.SetActive set in the scene).</summary>
+	static void Opener (string name, GameObject parent, GameObject target, bool show) {
+		Button (name, parent, null, null).GetComponent<Button> ().onClick.AddPersistentListener (target, "SetActive", show);
+	}
+}
