@@ -57,9 +57,9 @@ public class Restaurant2Tests
 		Assert.Null (World.Find (Kitchen + "RoundPan0/Burrito/burnSmoke(Clone)"));
 		Assert.False (World.Find ("Canvas/Lose").activeSelf);
 
-		GameConstan.notFire = true;
 		try {
 			World.Play (31);
+			GameConstan.notFire = true;
 			World.Run ("tap " + Kitchen + "Burrito", "wait 20");
 			Assert.False (World.Find (Kitchen + "RoundPan0").GetComponent<DragButton1> ().burn);
 			Assert.True (World.Find (Kitchen + "RoundPan0").GetComponent<DragButton1> ().BurritoComplete);
