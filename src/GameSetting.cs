@@ -59,6 +59,17 @@ public static class GameSetting {
 	public static int TimeSausage = 7;
 	public static int TimeSoda = 7;
 	public static int TimeFried = 7;
+	// Prices of the R1 ingredients, set by the stations from the Upgrade table (R1's cheese uses
+	// PriceCheese below).
+	public static int PriceBurger;
+	public static int PriceHotdog;
+	public static int PriceMeat;
+	public static int PriceSausage;
+	public static int PriceTomato;
+	public static int PriceLettuce;
+	public static int PriceChetkup;
+	public static int PriceSoda;
+	public static int PriceFried;
 
 	// Restaurant 2 upgrades.
 	public static int BurritoUp = 1;
