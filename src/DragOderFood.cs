@@ -113,12 +113,16 @@ public class DragOderFood : MonoBehaviour, IPointerClickHandler {
 							CaculatorGameEnd ();
 						}
 					}
+					// The dish slot is free again; the tutorial's copy of a dish frees the slot it
+					// stands for.
 					switch (_listFoodOrder) {
 					case ListFood.BurgerOrder:
 						Manage.SetState_ListDish_Bugger ["Bugger" + PanMeatID] = 0;
+						Manage.ListDish_Bugger [PanMeatID].GetComponent<DragOderFood> ().idFood = 0;
 						break;
 					case ListFood.HotdogOrder:
 						Manage.SetState_ListDish_Hotdog ["Hotdog" + PanSucsageID] = 0;
+						Manage.ListDish_Hotdog [PanSucsageID].GetComponent<DragOderFood> ().idFood = 0;
 						break;
 					}
 					CaculatorCoins ();
