@@ -8,9 +8,26 @@ using static Build;
 
 public static partial class Scenes
 {
+	/// <summary>
+	/// The names a restaurant's scripts use: its station, dish, clock and tutorial scripts, the
+	/// pans' and dishes' functions and the children they find, and its stations.
+	/// </summary>
+	public class Kitchen
+	{
+		public Type Button, Dish, Clock, Tutorial;
+		public string RoundPan = "PanBurrito", RoundFood = "Burrito", SquarePan = "PanMeat", SquareFood = "Meat";
+		public string RoundDish = "BurritoOrder", RoundDishFood = "Burrito", SquareDish = "TacoOrder", SquareDishFood = "Taco";
+		public string Fried = "Nacho", Machine = "MachineNacho", Taco = "Taco", Meat = "Meat";
+		public string[] Stations = { "Dish", "Burrito", "Taco", "Cheese", "Meat", "Salad", "Guacaole", "Chilli", "Yorgurt", "Soda", "MachineNacho", "Nacho" };
+		public string[] NewMaterial = { "Taco", "Nacho", "Guacaole", "Chilli", "Yorgurt" };
+	}
+
+	static partial void RegisterRestaurant1 ();
+
 	static partial void RegisterRestaurants () {
-		Host.RegisterScene (6, "Restaurant2", () => Restaurant (typeof (DragButton1), typeof (DragOderFood1), typeof (TimeCooking1), typeof (TutorialRes2),
-			"Dish", "Burrito", "Taco", "Cheese", "Meat", "Salad", "Guacaole", "Chilli", "Yorgurt", "Soda", "MachineNacho", "Nacho"));
+		Host.RegisterScene (6, "Restaurant2", () => Restaurant (new Kitchen { Button = typeof (DragButton1), Dish = typeof (DragOderFood1), Clock = typeof (TimeCooking1), Tutorial = typeof (TutorialRes2) }));
+		Host.RegisterScene (7, "Restaurant3", () => Restaurant (new Kitchen { Button = typeof (DragButton2), Dish = typeof (DragOderFood2), Clock = typeof (TimeCooking2), Tutorial = typeof (TutorialRes3), NewMaterial = new string[0] }));
+		RegisterRestaurant1 ();
 		foreach (string order in new[] { "Order", "Order2", "Order3" })
 			for (int n = 1; n <= 18; n++)
 				Host.RegisterPrefab (order + "/Food" + n, OrderBanner);
@@ -112,7 +129,8 @@ public static partial class Scenes
 	/// its coin, three of each pan and dish, the stations, the fryer slots, the drinks, the top bar,
 	/// the popups, the music and the tutorial.
 	/// </summary>
-	static void Restaurant (Type button, Type dish, Type clock, Type tutorialType, params string[] stations) {
+	static void Restaurant (Kitchen k) {
+		Type button = k.Button, dish = k.Dish, clock = k.Clock;
 		GameObject canvas = Obj ("Canvas");
 		canvas.transform.localScale = new Vector3 (0.005f, 0.005f, 1);
 		GameObject manageGo = Obj ("GameManage", canvas);
@@ -163,41 +181,41 @@ public static partial class Scenes
 		manage.Hotdog = new Image[3];
 		manage.Fried = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			Component pan = Station (button, "PanBurrito", kitchen, "RoundPan" + i);
+			Component pan = Station (button, k.RoundPan, kitchen, "RoundPan" + i);
 			pan.gameObject.SetActive (false);
 			Set (pan, "PanMeatID", i);
 			manage.Round_Pan [i] = pan.gameObject;
-			manage.Meat [i] = Add<Image> ("Burrito", pan.gameObject, false);
+			manage.Meat [i] = Add<Image> (k.RoundFood, pan.gameObject, false);
 			manage.Meat [i].gameObject.AddComponent<Animator> ();
-			manage.Clock_Round [i] = Clock (clock, pan.gameObject, "Burrito", i, manage.Meat [i]).gameObject;
+			manage.Clock_Round [i] = Clock (clock, pan.gameObject, k.RoundFood, i, manage.Meat [i]).gameObject;
 
-			pan = Station (button, "PanMeat", kitchen, "SquarePan" + i);
+			pan = Station (button, k.SquarePan, kitchen, "SquarePan" + i);
 			pan.gameObject.SetActive (false);
 			Set (pan, "PanSucsageID", i);
 			manage.Square_Pan [i] = pan.gameObject;
-			manage.Sausage [i] = Add<Image> ("Meat", pan.gameObject, false);
-			manage.Clock_Square [i] = Clock (clock, pan.gameObject, "Meat", i, manage.Sausage [i]).gameObject;
+			manage.Sausage [i] = Add<Image> (k.SquareFood, pan.gameObject, false);
+			manage.Clock_Square [i] = Clock (clock, pan.gameObject, k.SquareFood, i, manage.Sausage [i]).gameObject;
 
-			manage.ListDish_Bugger [i] = Dish (dish, kitchen, "DishBurrito" + i, "BurritoOrder", "Burrito", "PanMeatID", i).gameObject;
-			manage.Bugger [i] = manage.ListDish_Bugger [i].transform.Find ("Burrito").GetComponent<Image> ();
-			manage.ListDish_Hotdog [i] = Dish (dish, kitchen, "DishTaco" + i, "TacoOrder", "Taco", "PanSucsageID", i).gameObject;
-			manage.Hotdog [i] = manage.ListDish_Hotdog [i].transform.Find ("Taco").GetComponent<Image> ();
+			manage.ListDish_Bugger [i] = Dish (dish, kitchen, "Dish" + k.RoundDishFood + i, k.RoundDish, k.RoundDishFood, "PanMeatID", i).gameObject;
+			manage.Bugger [i] = manage.ListDish_Bugger [i].transform.Find (k.RoundDishFood).GetComponent<Image> ();
+			manage.ListDish_Hotdog [i] = Dish (dish, kitchen, "Dish" + k.SquareDishFood + i, k.SquareDish, k.SquareDishFood, "PanSucsageID", i).gameObject;
+			manage.Hotdog [i] = manage.ListDish_Hotdog [i].transform.Find (k.SquareDishFood).GetComponent<Image> ();
 
-			Component fried = Dish (dish, kitchen, "Fried" + i, "Nacho", null, "idFood", 0);
+			Component fried = Dish (dish, kitchen, "Fried" + i, k.Fried, null, "idFood", 0);
 			fried.gameObject.AddComponent<Fried> ().index = i;
 			manage.Fried [i] = fried.gameObject;
 		}
-		foreach (string station in stations) {
+		foreach (string station in k.Stations) {
 			Component s = Station (button, station, kitchen);
-			if (station == "MachineNacho") {
+			if (station == k.Machine) {
 				Obj ("cookingSmoke", Obj ("Machine", s.gameObject), false);
-				manage.ClockMachine = Clock (clock, s.gameObject, "MachineNacho", 0, s.GetComponent<Image> (), "ClockMachine").gameObject;
+				manage.ClockMachine = Clock (clock, s.gameObject, k.Machine, 0, s.GetComponent<Image> (), "ClockMachine").gameObject;
 			}
 		}
 		FoodManage2 food = kitchen.AddComponent<FoodManage2> ();
-		food.taco = kitchen.transform.Find ("Taco").gameObject;
-		food.meat = kitchen.transform.Find ("Meat").gameObject;
-		foreach (string name in new[] { "Taco", "Nacho", "Guacaole", "Chilli", "Yorgurt" })
+		food.taco = kitchen.transform.Find (k.Taco).gameObject;
+		food.meat = kitchen.transform.Find (k.Meat).gameObject;
+		foreach (string name in k.NewMaterial)
 			kitchen.transform.Find (name).gameObject.AddComponent<AnimationNewMaterial2> ();
 		manage.Coke1 = Glass (dish, clock, kitchen, "Coke1", false);
 		manage.Coke2 = Obj ("Coke2", kitchen, false);
@@ -238,7 +256,7 @@ public static partial class Scenes
 			Set (manage.newTutorials, panel, Button (panel, manage.newTutorials.gameObject, manage.newTutorials, "Dismiss"));
 		foreach (GameObject panel in new[] { manage.newTutorials.tortelliniTutorial, manage.newTutorials.ketchupTutorial, manage.newTutorials.oliveTutorial })
 			panel.SetActive (false);
-		Tutorial (tutorialType, canvas, dish);
+		Tutorial (k, canvas);
 		Fill (canvas);
 	}
 
@@ -256,17 +274,17 @@ public static partial class Scenes
 	/// The restaurant's tutorial: one panel a step, each with its text and pointing hand; the
 	/// serving steps carry the dish the player taps ("btnDish1", "btnDish2").
 	/// </summary>
-	static void Tutorial (Type type, GameObject canvas, Type dish) {
-		GameObject go = Obj (type.Name, canvas);
-		Component tutorial = go.AddComponent (type);
+	static void Tutorial (Kitchen k, GameObject canvas) {
+		GameObject go = Obj (k.Tutorial.Name, canvas);
+		Component tutorial = go.AddComponent (k.Tutorial);
 		GameObject[] panels = Objs ("Step", 16, go, false);
 		foreach (GameObject panel in panels) {
 			Add<Text> ("Text", Obj ("Image", panel));
 			Obj ("Image", Obj ("hand", panel), false);
 		}
 		Set (tutorial, "Tutorial", panels);
-		Dish (dish, panels [7], "btnDish1", "BurritoOrder", "Burrito", "PanMeatID", 0).gameObject.SetActive (true);
-		Dish (dish, panels [13], "btnDish2", "TacoOrder", "Taco", "PanSucsageID", 0).gameObject.SetActive (true);
+		Dish (k.Dish, panels [7], "btnDish1", k.RoundDish, k.RoundDishFood, "PanMeatID", 0).gameObject.SetActive (true);
+		Dish (k.Dish, panels [13], "btnDish2", k.SquareDish, k.SquareDishFood, "PanSucsageID", 0).gameObject.SetActive (true);
 		Set (tutorial, "starAnim", Host.MakePrefab (() => Obj ("starAnim")));
 	}
 }
