@@ -20,6 +20,10 @@ public static partial class Scenes
 		public string Fried = "Nacho", Machine = "MachineNacho", Taco = "Taco", Meat = "Meat";
 		public string[] Stations = { "Dish", "Burrito", "Taco", "Cheese", "Meat", "Salad", "Guacaole", "Chilli", "Yorgurt", "Soda", "MachineNacho", "Nacho" };
 		public string[] NewMaterial = { "Taco", "Nacho", "Guacaole", "Chilli", "Yorgurt" };
+		// How many tutorial panels, and what the restaurant adds before the filler runs (what its
+		// tutorial steps find in their panels ...).
+		public int Steps = 16;
+		public Action<Kitchen, GameManage, GameObject[]> Parts = ServingCopies;
 	}
 
 	static partial void RegisterRestaurant1 ();
@@ -87,7 +91,8 @@ public static partial class Scenes
 		GameObject go = Obj (name, parent, false);
 		Component clock = go.AddComponent (type);
 		Set (clock, "_foodOption", Enum.Parse (clock.GetType ().GetField ("_foodOption").FieldType, option));
-		Set (clock, "idClock", id);
+		if (clock.GetType ().GetField ("idClock") != null)
+			Set (clock, "idClock", id);
 		Set (clock, "img", img);
 		Set (clock, "audio", go.AddComponent<AudioSource> ());
 		foreach (string dial in new[] { "imgClock", "imgClockEmpty", "imgClockFull" })
@@ -212,9 +217,11 @@ public static partial class Scenes
 				manage.ClockMachine = Clock (clock, s.gameObject, k.Machine, 0, s.GetComponent<Image> (), "ClockMachine").gameObject;
 			}
 		}
-		FoodManage2 food = kitchen.AddComponent<FoodManage2> ();
-		food.taco = kitchen.transform.Find (k.Taco).gameObject;
-		food.meat = kitchen.transform.Find (k.Meat).gameObject;
+		if (k.Taco != null) {
+			FoodManage2 food = kitchen.AddComponent<FoodManage2> ();
+			food.taco = kitchen.transform.Find (k.Taco).gameObject;
+			food.meat = kitchen.transform.Find (k.Meat).gameObject;
+		}
 		foreach (string name in k.NewMaterial)
 			kitchen.transform.Find (name).gameObject.AddComponent<AnimationNewMaterial2> ();
 		manage.Coke1 = Glass (dish, clock, kitchen, "Coke1", false);
@@ -256,7 +263,7 @@ public static partial class Scenes
 			Set (manage.newTutorials, panel, Button (panel, manage.newTutorials.gameObject, manage.newTutorials, "Dismiss"));
 		foreach (GameObject panel in new[] { manage.newTutorials.tortelliniTutorial, manage.newTutorials.ketchupTutorial, manage.newTutorials.oliveTutorial })
 			panel.SetActive (false);
-		Tutorial (k, canvas);
+		k.Parts (k, manage, Tutorial (k, canvas));
 		Fill (canvas);
 	}
 
@@ -271,20 +278,24 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The restaurant's tutorial: one panel a step, each with its text and pointing hand; the
-	/// serving steps carry the dish the player taps ("btnDish1", "btnDish2").
+	/// The restaurant's tutorial: one panel a step, each with its text and pointing hand.
 	/// </summary>
-	static void Tutorial (Kitchen k, GameObject canvas) {
+	static GameObject[] Tutorial (Kitchen k, GameObject canvas) {
 		GameObject go = Obj (k.Tutorial.Name, canvas);
 		Component tutorial = go.AddComponent (k.Tutorial);
-		GameObject[] panels = Objs ("Step", 16, go, false);
+		GameObject[] panels = Objs ("Step", k.Steps, go, false);
 		foreach (GameObject panel in panels) {
 			Add<Text> ("Text", Obj ("Image", panel));
 			Obj ("Image", Obj ("hand", panel), false);
 		}
 		Set (tutorial, "Tutorial", panels);
+		Set (tutorial, "starAnim", Host.MakePrefab (() => Obj ("starAnim")));
+		return panels;
+	}
+
+	/// <summary>Restaurants 2 and 3: their serving steps carry the dish the player taps ("btnDish1", "btnDish2").</summary>
+	static void ServingCopies (Kitchen k, GameManage manage, GameObject[] panels) {
 		Dish (k.Dish, panels [7], "btnDish1", k.RoundDish, k.RoundDishFood, "PanMeatID", 0).gameObject.SetActive (true);
 		Dish (k.Dish, panels [13], "btnDish2", k.SquareDish, k.SquareDishFood, "PanSucsageID", 0).gameObject.SetActive (true);
-		Set (tutorial, "starAnim", Host.MakePrefab (() => Obj ("starAnim")));
 	}
 }

@@ -68,8 +68,7 @@ public class TutorialController : MonoBehaviour
         else if (GameSetting.Num_Levels == 3 && HasTutorial("TutorialHotdog"))
         {
             isTutorial = true;
-            // From level 3 on, the step is only recorded here and no panel is shown; SetStep must
-            // be called later to show it.
+            // From level 3 on, the step is recorded here and its one panel is shown below.
             CurrentStep = 20;
         }
        
@@ -136,6 +135,7 @@ public class TutorialController : MonoBehaviour
             // No pending tutorial for this level, so the controller switches itself off.
             gameObject.SetActive(false);
         }
+        if (isTutorial && CurrentStep >= 14) ActiveTutorial(CurrentStep);
 
 	
 	}
