@@ -716,8 +716,7 @@ public class GameManage : MonoBehaviour
                 break;
             case 6:
                 // Restaurant 1 levels check DragButton and DragButton1. Cases 11, 12 and 15 also
-                // check DragButton2. UpdateImage clears only the flags that belong to the current
-                // restaurant.
+                // check DragButton2. UpdateImage clears the flags of every restaurant.
                 if (DragButton.isBurnt || DragButton1.isBurnt)
                 {
                     _gameLose.SetActive(true);
@@ -988,10 +987,12 @@ public class GameManage : MonoBehaviour
 
     /// <summary>
     /// The item art comes from the current restaurant's upgrade level: levels 71 and up, 31–70, or
-    /// 1–30. Only that restaurant's lose flags are reset for the new level.
+    /// 1–30. The lose flags of all three restaurants are reset for the new level.
     /// </summary>
     void UpdateImage()
     {
+        DragButton.isBurnt = DragButton1.isBurnt = DragButton2.isBurnt = false;
+        DragButton.ItemsRecycleBin = DragButton1.ItemsRecycleBin = DragButton2.ItemsRecycleBin = false;
         if (GameSetting.Num_Levels >= 71)
         {
             Item1.sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.Cheese2Up2 + "/cheese");

@@ -85,4 +85,14 @@ public class ProgressTests
 		Assert.Contains (Application.OpenedURLs, u => u.StartsWith ("https://play.google.com/"));
 		Assert.Equal (2, Host.CurrentScene);
 	}
+
+	[Fact]
+	public void ALevelLostByBinningLeavesTheNextLevelPlayable () {
+		World.Play (40);
+		PlayerPrefs.SetInt ("Levels", 40);
+		World.Run ("tap Canvas/Kitchen/Burrito", "wait 14.5", "tap Canvas/Kitchen/RoundPan0", "tap Canvas/Lose/Map", "wait 4",
+			"tap Canvas/Map/Grid/Level20", "wait 1", "tap Canvas/LevelScreen/Play", "wait 5");
+		Assert.Equal (3, Host.CurrentScene);
+		Assert.False (World.Find ("Canvas/Lose").activeSelf);
+	}
 }

@@ -102,9 +102,12 @@ public class Restaurant2Tests
 	}
 
 	[Fact]
-	public void ClocksRunAgainAfterPauseAndResume () {
+	public void PauseTogglesTheMusicAndAfterResumeTheClocksRunAgain () {
 		World.Play (33);
-		World.Run ("tap " + Kitchen + "Burrito", "wait 1", "tap Canvas/PauseButton", "wait 2", "tap Canvas/Pause/Resume", "wait 2");
+		World.Run ("tap " + Kitchen + "Burrito", "wait 1", "tap Canvas/PauseButton", "tap Canvas/Pause/ButtonSound");
+		Assert.False (GameManage.instance.backgroundMusic.activeSelf);
+		Assert.Equal ("sound-btn-on", World.Find ("Canvas/Pause/ButtonSound").GetComponent<UnityEngine.UI.Image> ().sprite.name);
+		World.Run ("wait 2", "tap Canvas/Pause/Resume", "wait 2");
 		Assert.Equal (GameSetting.GameState.isPlaying, GameSetting._gameState);
 		Assert.InRange (World.Find (Kitchen + "RoundPan0/Clock/imgClockFull").GetComponent<UnityEngine.UI.Image> ().fillAmount, 0.4f, 0.5f);
 	}

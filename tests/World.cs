@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -11,7 +14,24 @@ using Xunit;
 /// </summary>
 public static class World
 {
+	static List<(FieldInfo field, object value)> launch;
+
+	/// <summary>
+	/// The game's static values as a fresh launch has them: taken the first time, put back on every
+	/// later start, so no test sees what an earlier one left (arrays are copied).
+	/// </summary>
+	static void Relaunch () {
+		if (launch == null)
+			launch = typeof (GameManage).Assembly.GetTypes ().Where (t => !t.IsGenericTypeDefinition)
+				.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where (f => !f.IsLiteral && !f.IsInitOnly)
+				.Select (f => (f, f.GetValue (null) is System.Array a ? a.Clone () : f.GetValue (null))).ToList ();
+		foreach (var (field, value) in launch)
+			field.SetValue (null, value is System.Array a ? a.Clone () : value);
+	}
+
 	public static void Start () {
+		Relaunch ();
 		PlayerPrefs.FilePath = Path.Combine (Path.GetTempPath (), "game-tests", "PlayerPrefs.txt");
 		Host.Reset ();
 		PlayerPrefs.DeleteAll ();
