@@ -6,24 +6,13 @@ public class Restaurant1Tests
 {
 	const string Kitchen = "Canvas/Kitchen/", Tutorial = "Canvas/TutorialController/";
 
-	/// <summary>From the menu to a restaurant 1 level, with the given tutorials already seen.</summary>
-	static GameManage Play (int level, params string[] seen) {
-		World.Start ();
-		UnityEngine.Random.InitState (3);
-		PlayerPrefs.SetInt ("Levels", level);
-		foreach (string tutorial in seen)
-			PlayerPrefs.SetInt (tutorial, 1);
-		World.Run ("tap Canvas/StartGame", "wait 4", "tap Canvas/Map/Grid/Level" + level, "wait 1", "tap Canvas/LevelScreen/Play", "wait 4");
-		return GameManage.instance;
-	}
-
 	static int Id (string dish) {
 		return World.Find (Kitchen + dish).GetComponent<DragOderFood> ().idFood;
 	}
 
 	[Fact]
 	public void TheFirstDayTutorialPlaysToItsEndAndIsNotShownAgain () {
-		Play (1);
+		World.Play (1);
 		Assert.True (World.Find (Tutorial + "Step0").activeSelf);
 		World.Run ("tap " + Kitchen + "Burger", "tap " + Kitchen + "Meat", "wait 8", "tap " + Kitchen + "RoundPan0", "wait 3");
 		Assert.Equal (4, TutorialController.CurrentStep);
@@ -46,7 +35,7 @@ public class Restaurant1Tests
 
 	[Fact]
 	public void ALaterTutorialShowsOnItsLevelAndHoldsCustomersUntilItIsEnded () {
-		Play (4, "TutorialDay1");
+		World.Play (4, "TutorialDay1");
 		World.Run ("wait 15");
 		Assert.True (World.Find (Tutorial + "Step14").activeSelf);
 		Assert.Empty (Object.FindObjectsOfType<PlayerController> ());
@@ -60,7 +49,7 @@ public class Restaurant1Tests
 
 	[Fact]
 	public void ToppingsGrowABurgerInTheirOrderAndKetchupGoesOnAHotdogOnlyAfterACheeseBurger () {
-		Play (14);
+		World.Play (14);
 		World.Run ("tap " + Kitchen + "Burger", "tap " + Kitchen + "Meat", "tap " + Kitchen + "Hotdog", "tap " + Kitchen + "Sausage", "wait 7.2");
 		World.Run ("tap " + Kitchen + "RoundPan0", "tap " + Kitchen + "SquarePan0");
 		Assert.Equal (1, Id ("DishBurger0"));
@@ -79,7 +68,7 @@ public class Restaurant1Tests
 
 	[Fact]
 	public void TheFryerFillsItsSlotAndTheCokeMachineItsGlass () {
-		Play (14);
+		World.Play (14);
 		World.Run ("tap " + Kitchen + "Machine", "tap " + Kitchen + "Machine", "wait 7.2");
 		Assert.Equal (9, Id ("Fried0"));
 		Assert.Equal (8, Id ("Coke1"));
@@ -88,7 +77,7 @@ public class Restaurant1Tests
 
 	[Fact]
 	public void CookedFoodBurnsAndBinningItCostsThreeCoinsAndADoubleTapBinsAnUnwantedDish () {
-		Play (2, "TutorialDay1", "TutorialDay2");
+		World.Play (2, "TutorialDay1", "TutorialDay2");
 		World.Run ("tap " + Kitchen + "Meat", "wait 14.5");
 		DragButton pan = World.Find (Kitchen + "RoundPan0").GetComponent<DragButton> ();
 		Assert.True (pan.burn);
@@ -113,12 +102,12 @@ public class Restaurant1Tests
 
 	[Fact]
 	public void ABurnLosesOnBurnGoalsAndBinningLosesOnBinGoals () {
-		Play (29);
+		World.Play (29);
 		World.Run ("tap " + Kitchen + "Meat", "wait 14.5");
 		Assert.True (World.Find ("Canvas/Lose").activeSelf);
 		Assert.True (GameLost.errorPlay);
 
-		Play (20);
+		World.Play (20);
 		World.Run ("tap " + Kitchen + "Meat", "wait 14.5");
 		Assert.False (World.Find ("Canvas/Lose").activeSelf);
 		World.Run ("tap " + Kitchen + "RoundPan0", "wait 0.1");

@@ -40,12 +40,15 @@ public static class World
 		Host.Run (0.1f, Program.Step);
 	}
 
-	/// <summary>From the menu to a level through the map, with its tutorial already seen.</summary>
-	public static GameManage Play (int level, int seed = 3) {
+	/// <summary>
+	/// From the menu to a level through the map, with restaurant 2 and 3's tutorials and the given
+	/// others already seen.
+	/// </summary>
+	public static GameManage Play (int level, params string[] seen) {
 		Start ();
-		UnityEngine.Random.InitState (seed);
+		UnityEngine.Random.InitState (3);
 		PlayerPrefs.SetInt ("Levels", level);
-		foreach (string tutorial in new[] { "TutorialRes2Day1", "TutorialRes2Day2", "TutorialRes3Day1", "TutorialRes3Day2", "TutorialDay1" })
+		foreach (string tutorial in new[] { "TutorialRes2Day1", "TutorialRes2Day2", "TutorialRes3Day1", "TutorialRes3Day2" }.Concat (seen))
 			PlayerPrefs.SetInt (tutorial, 1);
 		Run ("tap Canvas/StartGame", "wait 4", "tap Canvas/Map/Grid/Level" + level, "wait 1", "tap Canvas/LevelScreen/Play", "wait 4");
 		return GameManage.instance;
