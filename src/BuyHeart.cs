@@ -13,11 +13,7 @@ public class BuyHeart : MonoBehaviour {
 
 	public void showLevel (int level) {
 		gameObject.SetActive (false);
-		foreach (DragSelectLevel button in LoadData.instance.Drag_Level) {
-			if (button.idLevel == level) {
-				button.AutoClickLevel ();
-				break;
-			}
-		}
+		// Button i is level i + 1, as LoadData lays them out.
+		LoadData.instance.Drag_Level [level - 1].AutoClickLevel ();
 	}
 }

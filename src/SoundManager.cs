@@ -16,9 +16,6 @@ public class SoundManager : MonoBehaviour {
 		}
 		instance = this;
 		audio = GetComponent<AudioSource> ();
-		if (audio == null) {
-			audio = gameObject.AddComponent<AudioSource> ();
-		}
 		DontDestroyOnLoad (gameObject);
 	}
 
@@ -33,13 +30,10 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Plays the clip at path on the object's own AudioSource, adding one if it has none.
+	/// Plays the clip at path on the object's own AudioSource.
 	/// </summary>
 	public static void PlaySound (GameObject obj, string path) {
 		AudioSource source = obj.GetComponent<AudioSource> ();
-		if (source == null) {
-			source = obj.AddComponent<AudioSource> ();
-		}
 		source.clip = Resources.Load<AudioClip> (path);
 		source.volume = SettingSoundMusic.volumSound;
 		source.Play ();
