@@ -49,6 +49,12 @@ public static class Build
 		return go;
 	}
 
+	public static GameObject Button (string name, GameObject parent, UnityEngine.Object target, string method, string arg) {
+		GameObject go = Button (name, parent, null, null);
+		go.GetComponent<Button> ().onClick.AddPersistentListener (target, method, arg);
+		return go;
+	}
+
 	public static GameObject Button (string name, GameObject parent, UnityEngine.Object target, string method, int? arg = null) {
 		GameObject go = Obj (name, parent);
 		go.AddComponent<Image> ();

@@ -27,8 +27,8 @@ public static partial class Scenes
 		BoostShopControler heartShop = Add<BoostShopControler> ("HeartShop", canvas, false);
 		heartShop.numberHeart = Add<Text> ("Hearts", heartShop.gameObject);
 		Button ("Close", heartShop.gameObject, heartShop, "closeBoostShop");
-		Opener ("AddGems", canvas.transform.Find ("TopBar").gameObject, gemShop, true);
-		Opener ("AddHearts", canvas.transform.Find ("TopBar").gameObject, heartShop.gameObject, true);
+		Button ("AddGems", canvas.transform.Find ("TopBar").gameObject, gemShop, "SetActive", true);
+		Button ("AddHearts", canvas.transform.Find ("TopBar").gameObject, heartShop.gameObject, "SetActive", true);
 
 		GameObject buyHeart = Add<BuyHeart> ("BuyHeart", canvas, false).gameObject;
 		reward1Gem heart = Add<reward1Gem> ("RewardHeart", buyHeart);
@@ -66,8 +66,7 @@ public static partial class Scenes
 		shop.arrayCurrencyText = new Text[6];
 		shop.arrayPriceText = new Text[5];
 		for (int i = 0; i < packs.Length; i++) {
-			GameObject pack = Button (packs [i], shop.gameObject, null, null);
-			pack.GetComponent<Button> ().onClick.AddPersistentListener (shop, "buyIAPs", packs [i]);
+			GameObject pack = Button (packs [i], shop.gameObject, shop, "buyIAPs", packs [i]);
 			shop.arrayCurrencyText [i] = Add<Text> ("Currency", pack);
 			shop.arrayPriceText [i] = Add<Text> ("Price", pack);
 		}
@@ -75,7 +74,7 @@ public static partial class Scenes
 		starter.startPackPrice = Add<Text> ("Price", starter.gameObject);
 		shop.arrayCurrencyText [5] = Add<Text> ("Currency", starter.gameObject);
 		Button ("btnBuyStarterPack", starter.gameObject, starter, "buyIAPs");
-		Opener ("Close", shop.gameObject, shop.gameObject, false);
+		Button ("Close", shop.gameObject, shop.gameObject, "SetActive", false);
 		return shop.gameObject;
 	}
 
@@ -91,10 +90,5 @@ public static partial class Scenes
 		row.btnClaim_On.gameObject.SetActive (false);
 		row.btnClaim_Off = Button ("ClaimOff", row.gameObject, null, null).GetComponent<Button> ();
 		return row.gameObject;
-	}
-
-	/// <summary>A button that shows or hides target (GameObject.SetActive set in the scene).</summary>
-	static void Opener (string name, GameObject parent, GameObject target, bool show) {
-		Button (name, parent, null, null).GetComponent<Button> ().onClick.AddPersistentListener (target, "SetActive", show);
 	}
 }

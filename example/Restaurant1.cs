@@ -51,23 +51,19 @@ public static partial class Scenes
 		Component burnt = Station (k.Button, k.RoundPan, panels [11], "btnPanT1");
 		Obj ("burnSmoke(Clone)", Add<Image> (k.RoundFood, burnt.gameObject).gameObject);
 		Dish (k.Dish, panels [12], "btnDish1", k.RoundDish, k.RoundDishFood, "PanMeatID", 0).gameObject.SetActive (true);
-		Finish (panels [13], tutorial, "TutorialDay2");
+		Button ("OK", panels [13], tutorial, "FinishTutorial", "TutorialDay2");
 		// Level 2's tutorial can be skipped on its first panel; the one-panel tutorials of levels
 		// 3-15 close on their button, through TutorialOff for those it has a key for.
 		for (int step = 14; step <= 19; step++)
 			TutorialOff (panels [step], "OK", step - 1);
 		string[] others = { "TutorialHotdog", "TutorialKetchup", "TutorialTomato", "TutorialFry", "TutorialLecture", "TutorialCheese" };
 		for (int i = 0; i < others.Length; i++)
-			Finish (panels [20 + i], tutorial, others [i]);
+			Button ("OK", panels [20 + i], tutorial, "FinishTutorial", others [i]);
 	}
 
 	/// <summary>A button that ends the panel's tutorial by its TutorialOff step.</summary>
 	static void TutorialOff (GameObject panel, string name, int step) {
 		panel.AddComponent<TutorialOff> ().step = step;
-		Button (name, panel, null, null).GetComponent<Button> ().onClick.AddPersistentListener (panel, "SendMessage", "OffTutorial");
-	}
-
-	static void Finish (GameObject panel, TutorialController tutorial, string style) {
-		Button ("OK", panel, null, null).GetComponent<Button> ().onClick.AddPersistentListener (tutorial, "FinishTutorial", style);
+		Button (name, panel, panel, "SendMessage", "OffTutorial");
 	}
 }
