@@ -19,7 +19,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The cruise background and table, the coke glasses and their clocks as the Coke station
+	/// The cruise background and table, the coke glasses (the first with its soda art by rank, Soda)
+	/// and their clocks as the Coke station
 	/// fills them, and the tutorial's panels: the copies its steps show (a pan, a burger dish, a
 	/// glass, a burnt pan), the hand over the first coin, and each panel's buttons.
 	/// </summary>
@@ -28,6 +29,7 @@ public static partial class Scenes
 		manage.backgroundCruise = Add<Image> ("BackgroundCruise", canvas).gameObject;
 		manage.tableCruise = Add<Image> ("TableCruise", canvas).gameObject;
 		manage.Soda = manage.Coke1.transform.Find ("Glass").gameObject;
+		manage.Soda.AddComponent<Soda> ();
 		manage.ClockCoke = manage.Coke1.transform.Find ("Clock").gameObject;
 		manage.ClockCokeUp1 = new GameObject[2];
 		manage.ClockCokeUp2 = new GameObject[3];

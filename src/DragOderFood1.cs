@@ -102,10 +102,8 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
             case 11:
                 PriceFood = GameSetting.PriceTaco + GameSetting.PriceMeat2 + GameSetting.PriceSalad + GameSetting.PriceGuacaole + GameSetting.PriceChilli + GameSetting.PriceYorgurt;
                 break;
-            // The soda price read here is overwritten, so a drink always earns 7.
             case 12:
                 PriceFood = GameSetting.PriceSoda2;
-                PriceFood = 7;
                 break;
             case 13:
                 PriceFood = GameSetting.PriceNacho;
@@ -229,15 +227,19 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
                     }
 
                     //Update trạng thái thức ăn
+                    // The dish slot is free again; the tutorial's copy of a dish frees the slot it
+                    // stands for.
                     switch (_listFoodOrder)
                     {
                         case ListFood.BurritoOrder:
                             Manage.SetState_ListDish_Bugger["Bugger" + PanMeatID] = 0;
+                            Manage.ListDish_Bugger[PanMeatID].GetComponent<DragOderFood1>().idFood = 0;
                             CaculatorCoins();
                             idFood = 0;
                             break;
                         case ListFood.TacoOrder:
                             Manage.SetState_ListDish_Hotdog["Hotdog" + PanSucsageID] = 0;
+                            Manage.ListDish_Hotdog[PanSucsageID].GetComponent<DragOderFood1>().idFood = 0;
                             CaculatorCoins();
                             idFood = 0;
                             break;

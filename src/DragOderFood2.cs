@@ -103,8 +103,6 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
                 break;
             case 12:
                 PriceFood = GameSetting.PriceSoda2;
-                // The fixed 7 overwrites the setting read on the line above.
-                PriceFood = 7;
                 break;
             case 13:
                 PriceFood = GameSetting.PriceNacho;
@@ -225,17 +223,19 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
 
                     }
                     // Each dish type frees its pan or dish slot, pays coins and empties this
-                    // button.
+                    // button; the tutorial's copy of a dish frees the slot it stands for.
                     switch (_listFoodOrder)
                     {
 
                         case ListFood.BurritoOrder:
                             Manage.SetState_ListDish_Bugger["Bugger" + PanMeatID] = 0;
+                            Manage.ListDish_Bugger[PanMeatID].GetComponent<DragOderFood2>().idFood = 0;
                             CaculatorCoins();
                             idFood = 0;
                             break;
                         case ListFood.TacoOrder:
                             Manage.SetState_ListDish_Hotdog["Hotdog" + PanSucsageID] = 0;
+                            Manage.ListDish_Hotdog[PanSucsageID].GetComponent<DragOderFood2>().idFood = 0;
                             CaculatorCoins();
                             idFood = 0;
                             break;

@@ -473,11 +473,17 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 {
 					GameSetting.CokeUp = PlayerPrefs.GetInt("CokeUp");
                 }
-                // Coke has no indicator array and no price panel toggling. Only the next-rank data
-                // is loaded, which sets the price text and levelUnlock.
+                // Coke has no indicator array and no price panel toggling. Below rank 3 only the
+                // next-rank data is loaded, which sets the price text and levelUnlock.
                 if (GameSetting.CokeUp < 3)
                 {
 									LoadInfo(idProduct, GameSetting.CokeUp + 1);
+                }
+                else
+                {
+								objPriceAll.SetActive (false);
+								objPrice.SetActive (false);
+								CokeLv [4].SetActive (true);
                 }
                 break;
             case Product_Type1.Soda:

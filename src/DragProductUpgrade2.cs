@@ -539,12 +539,18 @@ public class DragProductUpgrade2 : MonoBehaviour, IPointerDownHandler
                 {
                     GameSetting.CokeUp = PlayerPrefs.GetInt("CokeUp");
                 }
-                // This case has no marker array and no price-panel switching. It only loads the
-                // next rank so the price text, levelUnlock and name stay current.
+                // This case has no marker array and no price-panel switching. Below rank 3 it only
+                // loads the next rank so the price text, levelUnlock and name stay current.
                 if (GameSetting.CokeUp < 3)
                 {
                     LoadInfo(this.idProduct, GameSetting.CokeUp + 1);
 
+                }
+                else
+                {
+                    objPriceAll.SetActive(false);
+                    objPrice.SetActive(false);
+                    CokeLv[4].SetActive(true);
                 }
                 break;
 

@@ -134,12 +134,6 @@ public class GameManage : MonoBehaviour
 				SoundManager.instance.SoundButtonClick ();
 				return;
             }
-            // At level 30, once buyAnyThing is stored, the handler stops here. No coins are banked
-            // and no scene is loaded.
-            if (PlayerPrefs.HasKey("buyAnyThing") && GameSetting.Num_Levels == 30)
-            {
-                return;
-            }
             // Range(0, 4) with int arguments excludes 4, so this ad runs on about one win in four.
             if (UnityEngine.Random.Range(0, 4) == 0)
             {

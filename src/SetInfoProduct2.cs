@@ -4,9 +4,9 @@ using UnityEngine.UI;
 /// <summary>
 /// Restaurant 3 upgrade popup, the twin of SetInfoProduct over the keys DragProductUpgrade2,
 /// SetData.InitValue and LevelScreen read (restaurant 2's names ending in 2; the drink machine shares
-/// "CokeUp"): checks the price in coins and gems, raises the saved level up to 3 and animates the
-/// matching upgrade item. No cooking time is kept for restaurant 3, so setNew is not saved.
-/// DragProductUpgrade2 fills the fields when an item is tapped.
+/// "CokeUp"): checks the price in coins and gems, raises the saved level up to 3 (the pans and the
+/// nacho machine also save their new cooking time, under restaurant 2's keys) and animates the
+/// matching upgrade item. DragProductUpgrade2 fills the fields when an item is tapped.
 /// </summary>
 public class SetInfoProduct2 : MonoBehaviour {
 
@@ -55,12 +55,22 @@ public class SetInfoProduct2 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stores the new level in GameSetting and under the item's key.
+	/// Stores the new level in GameSetting and under the item's key; setNew is the new cooking time.
 	/// </summary>
 	void Save (int level) {
 		switch (_typeName) {
-		case Product_Type2.Pan_Burrito: GameSetting.Round_Pan_Num = level; PlayerPrefs.SetInt ("Pan1Up2", level); break;
-		case Product_Type2.Pan_Taco: GameSetting.Square_Pan_Num = level; PlayerPrefs.SetInt ("Pan2Up2", level); break;
+		case Product_Type2.Pan_Burrito:
+			GameSetting.Round_Pan_Num = level;
+			PlayerPrefs.SetInt ("Pan1Up2", level);
+			GameSetting.TimeBurrito = setNew;
+			PlayerPrefs.SetInt ("TimeBurrito", setNew);
+			break;
+		case Product_Type2.Pan_Taco:
+			GameSetting.Square_Pan_Num = level;
+			PlayerPrefs.SetInt ("Pan2Up2", level);
+			GameSetting.TimeTaco = setNew;
+			PlayerPrefs.SetInt ("TimeTaco", setNew);
+			break;
 		case Product_Type2.Dish_Burrito: GameSetting.Dish_Bugger_Num = level; PlayerPrefs.SetInt ("Disk1Up2", level); break;
 		case Product_Type2.Dish_Taco: GameSetting.Dish_Hotdog_Num = level; PlayerPrefs.SetInt ("Disk2Up2", level); break;
 		case Product_Type2.Burrito: GameSetting.BurritoUp2 = level; PlayerPrefs.SetInt ("BurritoUp2", level); break;
@@ -73,7 +83,12 @@ public class SetInfoProduct2 : MonoBehaviour {
 		case Product_Type2.Soda: GameSetting.Soda2Up2 = level; PlayerPrefs.SetInt ("Soda2Up2", level); break;
 		case Product_Type2.Yorgurt: GameSetting.YorgurtUp2 = level; PlayerPrefs.SetInt ("YorgurtUp2", level); break;
 		case Product_Type2.Salad: GameSetting.SaladUp2 = level; PlayerPrefs.SetInt ("SaladUp2", level); break;
-		case Product_Type2.MachineNacho: GameSetting.MachineNachoUp2 = level; PlayerPrefs.SetInt ("MachineNachoUp2", level); break;
+		case Product_Type2.MachineNacho:
+			GameSetting.MachineNachoUp2 = level;
+			PlayerPrefs.SetInt ("MachineNachoUp2", level);
+			GameSetting.TimeMachineNacho = setNew;
+			PlayerPrefs.SetInt ("TimeMachineNacho", setNew);
+			break;
 		case Product_Type2.Nacho: GameSetting.NachoUp2 = level; PlayerPrefs.SetInt ("NachoUp2", level); break;
 		}
 	}

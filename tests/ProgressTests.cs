@@ -3,10 +3,10 @@ using Xunit;
 
 public class ProgressTests
 {
-	/// <summary>Plays level 31 with the given earnings until every customer has passed.</summary>
-	static GameManage Finish (int coins) {
-		GameManage manage = World.Play (31);
-		PlayerPrefs.SetInt ("Levels", 31);
+	/// <summary>Plays the level (31 unless given) with the given earnings until every customer has passed.</summary>
+	static GameManage Finish (int coins, int level = 31) {
+		GameManage manage = World.Play (level);
+		PlayerPrefs.SetInt ("Levels", level);
 		GameSetting.Current_Coins = coins;
 		World.Run ("wait 160");
 		return manage;
@@ -37,6 +37,20 @@ public class ProgressTests
 		Assert.Equal (2, PlayerPrefs.GetInt ("numberStar31"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("openNewLevel"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("IndextGameWin"));
+	}
+
+	[Fact]
+	public void ABuyerWhoWinsLevelThirtySeesTheCongratulationOnceThenReachesTheMap () {
+		GameManage manage = Finish (300, 30);
+		PlayerPrefs.SetInt ("buyAnyThing", 1);
+		World.Run ("wait 40");
+		Assert.True (manage._gameWin.activeSelf);
+		World.Run ("tap Canvas/Win/Next");
+		Assert.Equal (1, PlayerPrefs.GetInt ("is_show_congrast"));
+		Assert.Equal (3, Host.CurrentScene);
+		World.Run ("tap Canvas/Win/Next", "wait 4");
+		Assert.Equal (2, Host.CurrentScene);
+		Assert.Equal (300, GameConstan.GetCoin ());
 	}
 
 	[Fact]

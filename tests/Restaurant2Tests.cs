@@ -20,6 +20,29 @@ public class Restaurant2Tests
 		Assert.False (TutorialRes2.isTutorial);
 		Assert.Equal (1, PlayerPrefs.GetInt ("TutorialRes2Day1"));
 		Assert.True (GameSetting.Current_Coins > 0);
+		// The tutorial's dish stood for the real one, which is left empty.
+		Assert.Equal (0, World.Find (Kitchen + "DishBurrito0").GetComponent<DragOderFood1> ().idFood);
+	}
+
+	/// <summary>
+	/// Plays level with the drink machine at rank 2 until a customer waits for a drink, serves a
+	/// full glass and returns what it paid.
+	/// </summary>
+	public static int DrinkPaid (int level) {
+		World.Play (level);
+		GameSetting.Soda2Up = GameSetting.Soda2Up2 = 2;
+		World.Run ("scene " + Host.CurrentScene, "wait 4");
+		for (int i = 0; i < 60 && !Object.FindObjectsOfType<PlayerController> ().Any (c => c.isOrder && c.idFood.Contains (12)); i++)
+			World.Run ("wait 1");
+		MonoBehaviour glass = Object.FindObjectsOfType<MonoBehaviour> ().First (d => (d as DragOderFood1)?.idFood == 12 || (d as DragOderFood2)?.idFood == 12);
+		int coins = GameSetting.Current_Coins;
+		Host.Tap (glass.gameObject);
+		return GameSetting.Current_Coins - coins;
+	}
+
+	[Fact]
+	public void ADrinkPaysThePriceOfTheMachinesRank () {
+		Assert.Equal (11, DrinkPaid (31));
 	}
 
 	[Fact]

@@ -19,6 +19,12 @@ public class Restaurant3Tests
 		Assert.False (TutorialRes3.isTutorial);
 		Assert.Equal (1, PlayerPrefs.GetInt ("TutorialRes3Day1"));
 		Assert.True (GameSetting.Current_Coins > 0);
+		Assert.Equal (0, Bowl.idFood);
+	}
+
+	[Fact]
+	public void ADrinkPaysThePriceOfTheMachinesRank () {
+		Assert.Equal (11, Restaurant2Tests.DrinkPaid (72));
 	}
 
 	[Fact]

@@ -69,6 +69,9 @@ public class ShopTests
 		Assert.Equal (5000 - 320 - 600, GameConstan.GetCoin ());
 		World.Run ("tap Canvas/Back", "wait 2");
 		Assert.Equal (2, GameSetting.Round_Pan_Num);
+		// The shop's promise of 6 s holds in the kitchen.
+		World.Run ("tap Canvas/LevelScreen/Play", "wait 4", "tap Canvas/Kitchen/Burrito", "wait 6.2");
+		Assert.True (World.Find ("Canvas/Kitchen/RoundPan0").GetComponent<DragButton2> ().BurritoComplete);
 	}
 
 	[Fact]
@@ -83,6 +86,19 @@ public class ShopTests
 		Assert.Equal (3, PlayerPrefs.GetInt ("BurritoUp"));
 		Assert.Equal (coins, GameConstan.GetCoin ());
 		Assert.False (World.Find ("Canvas/BuyCoin").activeSelf);
+	}
+
+	[Fact]
+	public void AMaxedDrinkMachineShowsItsMarkerAndOpensNoPopup () {
+		foreach (int level in new[] { 45, 90 }) {
+			OpenShop (90, level, 5000, 10);
+			Buy ("Coke");
+			Buy ("Coke");
+			Assert.Equal (3, PlayerPrefs.GetInt ("CokeUp"));
+			Assert.True (World.Find ("Canvas/Items/Coke/Max").activeSelf);
+			World.Run ("tap Canvas/Items/Coke", "wait 1");
+			Assert.False (World.Find ("Canvas/Popup").activeSelf);
+		}
 	}
 
 	[Fact]
