@@ -20,9 +20,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The cruise background and table, the coke glasses (the first with its soda art by rank, Soda)
-	/// and their clocks as the Coke station
-	/// fills them, and the tutorial's panels: the copies its steps show (a pan, a burger dish, a
-	/// glass, a burnt pan), the hand over the first coin, and each panel's buttons.
+	/// and their clocks as the Coke station fills them, and the tutorial's panels: the copies its
+	/// steps show (a pan, a burger dish, a glass, a burnt pan), the hand over the first coin, and
+	/// each panel's buttons.
 	/// </summary>
 	static void Restaurant1Parts (Kitchen k, GameManage manage, GameObject[] panels) {
 		GameObject canvas = manage.transform.parent.gameObject;
