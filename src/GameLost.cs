@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The lose popup of a restaurant: counts the loss, lets GameManage pick the rating popup, starter
-/// pack or ad for the games played, and leads back to the map.
+/// pack or ad for the games played, and its button, as the win button does, shows a pending popup
+/// on its own tap before it leads back to the map.
 /// </summary>
 public class GameLost : MonoBehaviour {
 
@@ -16,7 +17,10 @@ public class GameLost : MonoBehaviour {
 	}
 
 	public void BackToMap () {
+		if (GameManage.instance.ShowPendingPopup ())
+			return;
 		SoundManager.instance.SoundButtonClick ();
 		GameManage.instance.loadingDay (transform.root, 3, 2);
+		GameManage.instance.ShowAdsLoading ();
 	}
 }

@@ -120,19 +120,9 @@ public class GameManage : MonoBehaviour
 		}
 		else
         {
-            if (hasRate)
+            if (ShowPendingPopup())
             {
-                hasRate = false;
-                ShowRatePopUp();
-				SoundManager.instance.SoundButtonClick ();
-				return;
-            }
-            if (hasStaterPack)
-            {
-                hasStaterPack = false;
-				PopupStarterPack.SetActive(true);
-				SoundManager.instance.SoundButtonClick ();
-				return;
+                return;
             }
             // Range(0, 4) with int arguments excludes 4, so this ad runs on about one win in four.
             if (UnityEngine.Random.Range(0, 4) == 0)
@@ -155,6 +145,29 @@ public class GameManage : MonoBehaviour
             loadingDay(this.transform.root, 3, 2);
             ShowAdsLoading();
         }
+    }
+
+    /// <summary>
+    /// Shows the rate popup or the starter pack that the games played left pending, one a call;
+    /// false when none is.
+    /// </summary>
+    public bool ShowPendingPopup()
+    {
+        if (hasRate)
+        {
+            hasRate = false;
+            ShowRatePopUp();
+            SoundManager.instance.SoundButtonClick ();
+            return true;
+        }
+        if (hasStaterPack)
+        {
+            hasStaterPack = false;
+            PopupStarterPack.SetActive(true);
+            SoundManager.instance.SoundButtonClick ();
+            return true;
+        }
+        return false;
     }
 
     public void GameOver()

@@ -15,8 +15,6 @@ public class SetData : MonoBehaviour {
 	public Text nameDBButton;
 
 	void Start () {
-		if (!PlayerPrefs.HasKey ("KEY_CONTENT_PLIST"))
-			PlayerPrefs.SetString ("KEY_CONTENT_PLIST", Resources.Load<TextAsset> ("_Data/Settings").text);
 		InitValue ();
 
 
@@ -54,9 +52,12 @@ public class SetData : MonoBehaviour {
              obj.transform.Find("Animlogo").gameObject.GetComponent<LoadingAnimation>().Animation();
     }
 	/// <summary>
-	/// Each value defaults to level 1, and each cooking time to 7, when nothing is saved yet.
+	/// Each value defaults to level 1, and each cooking time to 7, when nothing is saved yet; the
+	/// settings plist is stored when absent.
 	/// </summary>
 	void InitValue () {
+		if (!PlayerPrefs.HasKey ("KEY_CONTENT_PLIST"))
+			PlayerPrefs.SetString ("KEY_CONTENT_PLIST", Resources.Load<TextAsset> ("_Data/Settings").text);
 		GameSetting.Round_Pan_Num = PlayerPrefsX.GetInt ("Pan1", 1);
 		GameSetting.Dish_Bugger_Num = PlayerPrefsX.GetInt ("Disk1", 1);
 		GameSetting.MeatUp = PlayerPrefsX.GetInt ("MeatUp", 1);

@@ -28,6 +28,8 @@ public class MenuMapTests
 		World.Run ("tap Canvas/Reset");
 		Assert.False (PlayerPrefs.HasKey ("Levels"));
 		Assert.Equal (1000, GameConstan.GetCoin ());
+		// The settings that pause, rating and ads read are stored again.
+		Assert.Contains ("AdsOnPause", PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
 	}
 
 	[Fact]

@@ -65,6 +65,27 @@ public class ProgressTests
 	}
 
 	[Fact]
+	public void TheLoseButtonShowsThePendingRatePopupOrStarterPackThenTheMapWithItsAd () {
+		foreach (int played in new[] { 2, 4 }) {
+			GameManage manage = Finish (0);
+			PlayerPrefs.SetInt ("indextGameLost", played);
+			World.Run ("tap Canvas/CusBuy/Quit", "tap Canvas/Lose/Map", "wait 1");
+			Assert.Equal (played == 2, World.Find ("Canvas/GameManage/Rating(Clone)") != null);
+			Assert.Equal (played == 4, manage.PopupStarterPack.activeSelf);
+			Assert.Equal (6, Host.CurrentScene);
+			World.Run ("tap Canvas/Lose/Map", "wait 4");
+			Assert.Equal (2, Host.CurrentScene);
+		}
+		// Game 4 asks for an ad now and one while the map loads.
+		Finish (0);
+		PlayerPrefs.SetInt ("indextGameLost", 3);
+		World.Run ("tap Canvas/CusBuy/Quit");
+		int ads = AdsC.shownCount;
+		World.Run ("tap Canvas/Lose/Map");
+		Assert.Equal (ads + 1, AdsC.shownCount);
+	}
+
+	[Fact]
 	public void TheGamesPlayedPickTheRatePopupThenTheStarterPackOrAnAd () {
 		GameManage manage = World.Play (31);
 		PlayerPrefs.SetInt ("indextGameLost", 2);
