@@ -1,7 +1,7 @@
 // The map scene's other objects: the boost tiles in the level popup with their gem-buy popups, the
 // missions popup and its row prefab, the gem shop with the starter pack, the heart shop, the heart
-// and gem reward popups, and the shop link. The gem and heart shops open from the top bar's buttons,
-// wired to GameObject.SetActive as a scene does; no script here opens the reward popups.
+// and gem reward popups with their video buttons, and the shop link. The gem and heart shops open
+// from the top bar's buttons, wired to GameObject.SetActive as a scene does.
 using UnityEngine;
 using UnityEngine.UI;
 using static Build;
@@ -30,11 +30,18 @@ public static partial class Scenes
 		Button ("AddGems", canvas.transform.Find ("TopBar").gameObject, gemShop, "SetActive", true);
 		Button ("AddHearts", canvas.transform.Find ("TopBar").gameObject, heartShop.gameObject, "SetActive", true);
 
-		GameObject buyHeart = Add<BuyHeart> ("BuyHeart", canvas, false).gameObject;
-		reward1Gem heart = Add<reward1Gem> ("RewardHeart", buyHeart);
+		BuyHeart buyHeart = Add<BuyHeart> ("BuyHeart", canvas, false);
+		reward1Gem heart = Add<reward1Gem> ("RewardHeart", buyHeart.gameObject, false);
 		Button ("Close", heart.gameObject, heart, "ClosedPopupRewardHeart");
+		buyHeart.rewardHeart = heart.gameObject;
+		Button ("Video", buyHeart.gameObject, buyHeart, "WatchVideo");
+		foreach (DragSelectLevel level in data.Drag_Level)
+			level.buyHeart = buyHeart.gameObject;
 		reward1Gem gem = Add<reward1Gem> ("RewardGem", canvas, false);
 		Button ("Close", gem.gameObject, gem, "ClosedPopup");
+		TopBarMap top = canvas.transform.Find ("TopBar").GetComponent<TopBarMap> ();
+		top.rewardGem = gem.gameObject;
+		Button ("GemVideo", top.gameObject, top, "WatchVideoGem");
 
 		GameObject shop = Button ("RealShop", canvas, null, null);
 		shop.GetComponent<Button> ().onClick.AddPersistentListener (shop.AddComponent<RealShopManager> (), "SendToShop");

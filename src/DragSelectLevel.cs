@@ -4,7 +4,8 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// A level button on the map. LoadData sets its lock state and stars; a tap on an unlocked level
-/// loads that level's settings and opens the level popup.
+/// loads that level's settings and opens the level popup, or with no hearts left the heart popup,
+/// which opens this level once a heart is earned.
 /// </summary>
 public class DragSelectLevel : MonoBehaviour, IPointerClickHandler {
 
@@ -17,6 +18,8 @@ public class DragSelectLevel : MonoBehaviour, IPointerClickHandler {
 	public int numberStar;
 	// The level popup (the object carrying LevelScreen).
 	public GameObject levelScreen;
+	// The heart popup (BuyHeart).
+	public GameObject buyHeart;
 
 	public void OnPointerClick (PointerEventData eventData) {
 		AutoClickLevel ();
@@ -27,6 +30,12 @@ public class DragSelectLevel : MonoBehaviour, IPointerClickHandler {
 			return;
 		}
 		SoundManager.instance.SoundButtonClick ();
+		if (GameConstan.GetHeart () == 0) {
+			GameConstan.whenNoheart = true;
+			GameConstan.LevelUnlockWhenNoHeart = idLevel;
+			buyHeart.SetActive (true);
+			return;
+		}
 		GameSetting.Num_Levels = idLevel;
 		LoadData.instance.LoadInfoGameplay (idLevel);
 		LoadData.instance.LoadFood (idLevel);

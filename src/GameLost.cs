@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The lose popup of a restaurant: counts the loss, lets GameManage pick the rating popup, starter
-/// pack or ad for the games played, and its button, as the win button does, shows a pending popup
-/// on its own tap before it leads back to the map.
+/// The lose popup of a restaurant: costs a heart, counts the loss, lets GameManage pick the rating
+/// popup, starter pack or ad for the games played, and its button, as the win button does, shows a
+/// pending popup on its own tap before it leads back to the map.
 /// </summary>
 public class GameLost : MonoBehaviour {
 
@@ -12,6 +12,7 @@ public class GameLost : MonoBehaviour {
 	public static bool errorPlay;
 
 	void OnEnable () {
+		GameConstan.AddHeart (-1);
 		PlayerPrefs.SetInt ("indextGameLost", PlayerPrefs.GetInt ("indextGameLost") + 1);
 		GameManage.instance.showRateCouter (PlayerPrefs.GetInt ("indextGameLost") + PlayerPrefs.GetInt ("IndextGameWin"));
 	}

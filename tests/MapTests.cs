@@ -88,33 +88,35 @@ public class MapTests
 	}
 
 	[Fact]
-	public void HeartRewardsStopAtThreeAndOpenTheLevelThatWaited () {
-		Map (4);
-		GameConstan.AddHeart (-2);
-		GameConstan.whenNoheart = true;
-		GameConstan.LevelUnlockWhenNoHeart = 4;
-		World.Find ("Canvas/BuyHeart").SetActive (true);
-		World.Run ("tap Canvas/BuyHeart/RewardHeart/Close", "wait 1");
-		Assert.Equal ("2", World.Text ("Canvas/TopBar/Hearts"));
-		Assert.Equal ("LEVEL 4", World.Text ("Canvas/LevelScreen/Level"));
+	public void LostLevelsSpendHeartsAndWithNoneTheHeartVideoOpensTheLevelThatWaited () {
+		Map (40);
+		PlayerPrefs.SetInt ("isAlreadyRateGame", 1);
+		for (int i = 0; i < 3; i++)
+			World.Run ("tap Canvas/Map/Grid/Level40", "wait 1", "tap Canvas/LevelScreen/Play", "wait 4", "tap Canvas/Kitchen/Burrito",
+				"wait 14.5", "tap Canvas/Kitchen/RoundPan0", "tap Canvas/Lose/Map", "wait 4");
+		Assert.Equal ("0", World.Text ("Canvas/TopBar/Hearts"));
+		World.Run ("tap Canvas/Map/Grid/Level40", "wait 1");
+		Assert.False (World.Find ("Canvas/LevelScreen").activeSelf);
+		Assert.False (World.Find ("Canvas/BuyHeart/RewardHeart").activeSelf);
+		World.Run ("tap Canvas/BuyHeart/Video", "tap Canvas/BuyHeart/RewardHeart/Close", "wait 1");
+		Assert.Equal ("1", World.Text ("Canvas/TopBar/Hearts"));
+		Assert.Equal ("LEVEL 40", World.Text ("Canvas/LevelScreen/Level"));
 		Assert.False (World.Find ("Canvas/BuyHeart").activeSelf);
-		World.Run ("call Canvas/BuyHeart/RewardHeart reward1Gem.ClosedPopupRewardHeart", "call Canvas/BuyHeart/RewardHeart reward1Gem.ClosedPopupRewardHeart");
+		for (int i = 0; i < 3; i++)
+			World.Run ("call Canvas/BuyHeart/RewardHeart reward1Gem.ClosedPopupRewardHeart");
 		Assert.Equal (3, GameConstan.GetHeart ());
 		World.Run ("tap Canvas/TopBar/AddHearts", "wait 1");
 		Assert.True (World.Find ("Canvas/HeartShop/btnBuy").activeSelf);
 	}
 
 	[Fact]
-	public void AGemIsGivenOnlyAsAVideoReward () {
+	public void AGemIsGivenOnlyByTheGemVideoAndTheTopBarShowsIt () {
 		Map (1);
 		World.Run ("call Canvas/RewardGem reward1Gem.ClosedPopup");
 		Assert.Equal (0, GameConstan.GetGem ());
-		GameConstan.isGemReward = GameConstan.Earn1GemVideo = true;
-		AdsC.instance.showAds ();
-		World.Run ("call Canvas/RewardGem reward1Gem.ClosedPopup");
-		GameConstan.isGemReward = false;
+		World.Run ("tap Canvas/TopBar/GemVideo", "tap Canvas/RewardGem/Close", "wait 1");
 		Assert.Equal (1, GameConstan.GetGem ());
-		Assert.True (GameConstan.ClosePopupEarn1GemVideo);
+		Assert.Equal ("1", World.Text ("Canvas/TopBar/Gems"));
 		Assert.False (GameConstan.Earn1GemVideo);
 	}
 
