@@ -12,6 +12,10 @@ public class MisionManage : MonoBehaviour
 
   public static int[] numberMission;
 
+  // The upgrade ranks the shops save; restaurant 3's are restaurant 2's keys ending in 2.
+  static readonly string[] upgrades1 = { "Pan1", "Pan2", "Disk1", "Disk2", "MeatUp", "SausageUp", "HotdogUp", "BurgerUp", "TomatoUp", "CokeUp", "FriedUp", "MachineUp", "LettuceUp", "CheeseUp", "SodaUp", "ChetkupUp" };
+  static readonly string[] upgrades2 = { "Pan1Up", "Pan2Up", "Disk1Up", "Disk2Up", "BurritoUp", "TacoUp", "Cheese2Up", "Meat2Up", "SaladUp", "GuacaoleUp", "ChilliUp", "YorgurtUp", "Soda2Up", "MachineNachoUp", "NachoUp" };
+
   void OnEnable()
   {
     SoundManager.instance.SoundButtonClick();
@@ -44,6 +48,7 @@ public class MisionManage : MonoBehaviour
       _info.txtMissionContent.text = _mis.CONTENT;
       _info.txtCoins.text = _mis.COINS_REWARD;
       _info.txtXP.text = _mis.GEMS_REWARDS;
+      _mis.CUR_RESULT = CurrentResult(_mis).ToString();
       //when missions finish
       if (Convert.ToInt32(_mis.CUR_RESULT) >= Convert.ToInt32(_mis.FINISH_RESULT))
       {
@@ -68,6 +73,37 @@ public class MisionManage : MonoBehaviour
     }
     _numberMisionDone = GameConstan.getNumberMission();
     Debug.Log("show mission number done " + _numberMisionDone);
+  }
+
+  /// <summary>
+  /// What the saved game holds toward a mission, by its name: levels with 3 stars, upgrades bought
+  /// (ranks above 1), games won, restaurant 2 opened, or else levels finished (the opened level
+  /// less one).
+  /// </summary>
+  static int CurrentResult(MISSION mission)
+  {
+    int finished = PlayerPrefs.GetInt("Levels", 1) - 1;
+    int count = 0;
+    switch (mission.NAME)
+    {
+      case "Star Cook":
+        for (int level = 1; level <= 90; level++)
+          if (PlayerPrefs.GetInt("numberStar" + level) == 3)
+            count++;
+        return count;
+      case "Upgrader":
+        foreach (string key in upgrades1)
+          count += PlayerPrefs.GetInt(key, 1) - 1;
+        foreach (string key in upgrades2)
+          count += PlayerPrefs.GetInt(key, 1) - 1 + PlayerPrefs.GetInt(key + "2", 1) - 1;
+        return count;
+      case "Busy Kitchen":
+        return PlayerPrefs.GetInt("IndextGameWin");
+      case "Second Restaurant":
+        return finished >= 30 ? 1 : 0;
+      default:
+        return finished;
+    }
   }
 
   public void showClaimBtn()

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Audio;
@@ -59,16 +60,38 @@ public class MapTests
 		Assert.False (World.Find ("Canvas/BuyNotFire").activeSelf);
 	}
 
+	// Which missions, in the data's order, the missions popup offers to claim.
+	static bool[] Claimable () {
+		World.Run ("tap Canvas/MissionButton", "wait 1");
+		bool[] claim = World.Find ("Canvas/Missions/Grid").transform.Cast<Transform> ().Select (row => row.Find ("Claim").gameObject.activeSelf).ToArray ();
+		World.Run ("tap Canvas/Missions/Close", "wait 1");
+		return claim;
+	}
+
 	[Fact]
-	public void AFinishedMissionIsClaimedOnceForItsCoinsAndGems () {
+	public void MissionsCountTheLevelsStarsAndUpgradesTheGameSaved () {
 		Map (1);
+		Assert.Equal (new bool[6], Claimable ());
+		PlayerPrefs.SetInt ("Levels", 31);
+		PlayerPrefs.SetInt ("numberStar4", 3);
+		PlayerPrefs.SetInt ("Pan1", 2);
+		PlayerPrefs.SetInt ("BurritoUp2", 3);
+		PlayerPrefs.SetInt ("IndextGameWin", 9);
+		// Finish 1 and 5 levels, 3 stars, 3 upgrades, but 9 of 10 wins; restaurant 2 is open.
+		Assert.Equal (new[] { true, true, true, true, false, true }, Claimable ());
+	}
+
+	[Fact]
+	public void AFinishedMissionIsClaimedOnceAndTheTopBarShowsItsCoinsAndGemsAtOnce () {
+		Map (6);
 		World.Run ("tap Canvas/MissionButton", "wait 1");
 		Transform row = World.Find ("Canvas/Missions/Grid").transform.GetChild (1);
 		Assert.Equal (2, GameConstan.getNumberMission ());
 		Assert.Equal ("First Steps", row.Find ("Name").GetComponent<UnityEngine.UI.Text> ().text);
 		World.Run ("tap Canvas/Missions/Grid/Mission(Clone)#1/Claim", "tap Canvas/Missions/Grid/Mission(Clone)#1/Claim");
 		Assert.Equal (100, GameConstan.GetCoin ());
-		Assert.Equal (2, GameConstan.GetGem ());
+		Assert.Equal ("100", World.Text ("Canvas/TopBar/Coins"));
+		Assert.Equal ("2", World.Text ("Canvas/TopBar/Gems"));
 		Assert.Equal (1, GameConstan.getNumberMission ());
 		World.Run ("tap Canvas/Missions/Close", "wait 1", "tap Canvas/MissionButton", "wait 1");
 		row = World.Find ("Canvas/Missions/Grid").transform.GetChild (1);
