@@ -2,8 +2,9 @@
 // scripts expect (Scenes.cs), starts at the menu, runs frames at a fixed step and reads one
 // command a line from stdin:
 //   scene N | tap PATH | drag PATH X Y | wait SECONDS | show PATH | list PATH (/ for the roots)
-//   prefs KEY | setpref KEY INT (as a saved game would hold it) | seed N (repeatable draws)
-//   call PATH Component.Method [args] | inspect PATH Component (its public fields)
+//   prefs KEY | setpref KEY INT (as a saved game would hold it; not a key only a purchase writes)
+//   seed N (repeatable draws) | inspect PATH Component (its public fields)
+//   call PATH Component.Method [args] (not on a billing listener: only billing answers those)
 //   notifications | mixer PATH PARAM | # comment
 using System;
 using System.Linq;
@@ -16,6 +17,9 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
 	public const float Step = 0.05f;
+
+	// Saved values that only a paid purchase writes; setpref leaves them to billing.
+	static readonly string[] PurchaseKeys = { "buyAnyThing", "is_buy_starter_pack", "is_buy_life" };
 
 	public static void Main (string[] args) {
 		Scenes.Register ();
@@ -76,7 +80,10 @@ public static class Program
 			UnityEngine.Random.InitState (int.Parse (p [1]));
 			break;
 		case "setpref":
-			PlayerPrefs.SetInt (p [1], int.Parse (p [2]));
+			if (PurchaseKeys.Contains (p [1]))
+				Console.WriteLine ("refused: " + p [1] + " is written only by a paid purchase");
+			else
+				PlayerPrefs.SetInt (p [1], int.Parse (p [2]));
 			break;
 		case "prefs":
 			Console.WriteLine (p [1] + " = " + (PlayerPrefs.HasKey (p [1]) ? Pref (p [1]) : "(none)"));
@@ -84,6 +91,10 @@ public static class Program
 		case "call":
 			string[] m = p [2].Split ('.');
 			Component c = Find (p [1]).GetComponents<Component> ().First (x => x.GetType ().Name == m [0]);
+			if (c is UnityEngine.Purchasing.IStoreListener) {
+				Console.WriteLine ("refused: " + m [0] + " is a billing listener; only billing answers it");
+				break;
+			}
 			MethodInfo method = c.GetType ().GetMethod (m [1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			object[] arg = method.GetParameters ().Select ((x, i) => Convert.ChangeType (p [3 + i], x.ParameterType)).ToArray ();
 			object result = method.Invoke (c, arg);

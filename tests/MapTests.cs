@@ -144,6 +144,21 @@ public class MapTests
 	}
 
 	[Fact]
+	public void TheStartRefusesTheBillingListenersAndTheKeysOnlyAPurchaseWrites () {
+		Map (1);
+		World.Run ("tap Canvas/TopBar/AddGems", "wait 1");
+		var store = (UnityEngine.Purchasing.IStoreController)typeof (IAPManagerGem).GetField ("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
+		foreach (var product in store.products.all)
+			World.Run ("call Canvas/GemShop IAPManagerGem.addCoinGem " + product.definition.id);
+		World.Run ("call Canvas/GemShop/StarterPack IAPManagerStarterPack.addCoinGem", "setpref is_buy_starter_pack 1",
+			"setpref buyAnyThing 1", "setpref is_buy_life 1", "setpref Levels 7");
+		Assert.Equal (0, GameConstan.GetGem ());
+		Assert.Equal ("0", World.Text ("Canvas/TopBar/Gems"));
+		Assert.False (PlayerPrefs.HasKey ("buyAnyThing") || PlayerPrefs.HasKey ("is_buy_starter_pack") || PlayerPrefs.HasKey ("is_buy_life"));
+		Assert.Equal (7, PlayerPrefs.GetInt ("Levels"));
+	}
+
+	[Fact]
 	public void TheShopButtonOpensTheShopAddress () {
 		Map (1);
 		World.Run ("tap Canvas/RealShop");

@@ -3,10 +3,10 @@ using Xunit;
 
 public class ProgressTests
 {
-	/// <summary>Plays the level (31 unless given) with the given earnings until every customer has passed.</summary>
-	static GameManage Finish (int coins, int level = 31) {
-		GameManage manage = World.Play (level);
-		PlayerPrefs.SetInt ("Levels", level);
+	/// <summary>Plays level 31 with the given earnings until every customer has passed.</summary>
+	static GameManage Finish (int coins) {
+		GameManage manage = World.Play (31);
+		PlayerPrefs.SetInt ("Levels", 31);
 		GameSetting.Current_Coins = coins;
 		World.Run ("wait 160");
 		return manage;
@@ -41,9 +41,20 @@ public class ProgressTests
 
 	[Fact]
 	public void ABuyerWhoWinsLevelThirtySeesTheCongratulationOnceThenReachesTheMap () {
-		GameManage manage = Finish (300, 30);
-		PlayerPrefs.SetInt ("buyAnyThing", 1);
-		World.Run ("wait 40");
+		World.Start ();
+		UnityEngine.Random.InitState (3);
+		PlayerPrefs.SetInt ("Levels", 30);
+		UnityEngine.Purchasing.UnityPurchasing.TestPaid = true;
+		try {
+			World.Run ("tap Canvas/StartGame", "wait 4", "tap Canvas/TopBar/AddGems", "wait 1", "tap Canvas/GemShop/5Gems", "wait 1");
+		} finally {
+			UnityEngine.Purchasing.UnityPurchasing.TestPaid = false;
+		}
+		Assert.True (PlayerPrefs.HasKey ("buyAnyThing"));
+		World.Run ("tap Canvas/GemShop/Close", "tap Canvas/Map/Grid/Level30", "wait 1", "tap Canvas/LevelScreen/Play", "wait 4");
+		GameManage manage = GameManage.instance;
+		GameSetting.Current_Coins = 300;
+		World.Run ("wait 200");
 		Assert.True (manage._gameWin.activeSelf);
 		World.Run ("tap Canvas/Win/Next");
 		Assert.Equal (1, PlayerPrefs.GetInt ("is_show_congrast"));
@@ -51,6 +62,7 @@ public class ProgressTests
 		World.Run ("tap Canvas/Win/Next", "wait 4");
 		Assert.Equal (2, Host.CurrentScene);
 		Assert.Equal (300, GameConstan.GetCoin ());
+		Assert.Equal (5, GameConstan.GetGem ());
 	}
 
 	[Fact]
