@@ -27,8 +27,9 @@ public static partial class Scenes
 		BoostShopControler heartShop = Add<BoostShopControler> ("HeartShop", canvas, false);
 		heartShop.numberHeart = Add<Text> ("Hearts", heartShop.gameObject);
 		Button ("Close", heartShop.gameObject, heartShop, "closeBoostShop");
-		Button ("AddGems", canvas.transform.Find ("TopBar").gameObject, gemShop, "SetActive", true);
-		Button ("AddHearts", canvas.transform.Find ("TopBar").gameObject, heartShop.gameObject, "SetActive", true);
+		TopBarMap top = canvas.transform.Find ("TopBar").GetComponent<TopBarMap> ();
+		Button ("AddGems", top.gameObject, gemShop, "SetActive", true);
+		Button ("AddHearts", top.gameObject, heartShop.gameObject, "SetActive", true);
 
 		BuyHeart buyHeart = Add<BuyHeart> ("BuyHeart", canvas, false);
 		reward1Gem heart = Add<reward1Gem> ("RewardHeart", buyHeart.gameObject, false);
@@ -39,7 +40,6 @@ public static partial class Scenes
 			level.buyHeart = buyHeart.gameObject;
 		reward1Gem gem = Add<reward1Gem> ("RewardGem", canvas, false);
 		Button ("Close", gem.gameObject, gem, "ClosedPopup");
-		TopBarMap top = canvas.transform.Find ("TopBar").GetComponent<TopBarMap> ();
 		top.rewardGem = gem.gameObject;
 		Button ("GemVideo", top.gameObject, top, "WatchVideoGem");
 
