@@ -83,7 +83,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			break;
 		case Function.Salad:
 			LoadPrice(9, GameSetting.SaladUp);
-			GameSetting.PriceSalad = 5;
+			GameSetting.PriceSalad = Price;
 			break;
 		case Function.Guacaole:
 			LoadPrice(10, GameSetting.GuacaoleUp);

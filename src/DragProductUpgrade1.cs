@@ -943,7 +943,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
     }
     /// <summary>
     /// Same guards and popup filling as OnPointerDown, but without the fixed display names, so
-    /// nameItem keeps the data row name. _priceGem is not written on this path.
+    /// nameItem keeps the data row name.
     /// </summary>
     public void ClickItem()
     {
@@ -961,6 +961,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
 		// Like OnPointerDown, this parses the displayed price text, so the text must still hold
 		// the integer LoadInfo wrote.
 		infoProduct._price = int.Parse (txtPrice.text);
+		infoProduct._priceGem = priceGem;
 		infoProduct.idProductItem = idProduct;
 		infoProduct.nameItem.text = _nameItem;
         switch (_type1)
@@ -993,83 +994,80 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
 			break;
 		case Product_Type1.Burrito:
 			infoProduct._typeName = _type1;
-			// This path reads its levels from a different set of GameSetting fields than OnEnable
-			// writes. The values shown follow whatever those fields hold, not necessarily the
-			// saved PlayerPrefs keys.
-			if (GameSetting.BurgerUp > 0)
+			if (GameSetting.BurritoUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.BurgerUp, txt1);
+				ShowInfo(idProduct, GameSetting.BurritoUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.BurgerUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.BurritoUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Taco:
 			infoProduct._typeName = _type1;
-			if (GameSetting.HotdogUp > 0)
+			if (GameSetting.TacoUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.HotdogUp, txt1);
+				ShowInfo(idProduct, GameSetting.TacoUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.HotdogUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.TacoUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Meat:
 			infoProduct._typeName = _type1;
-			if (GameSetting.MeatUp > 0)
+			if (GameSetting.Meat2Up > 0)
 			{
-				ShowInfo(idProduct, GameSetting.MeatUp, txt1);
+				ShowInfo(idProduct, GameSetting.Meat2Up, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.MeatUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.Meat2Up + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Cheese:
 			infoProduct._typeName = _type1;
-			if (GameSetting.SausageUp > 0)
+			if (GameSetting.Cheese2Up > 0)
 			{
-				ShowInfo(idProduct, GameSetting.SausageUp, txt1);
+				ShowInfo(idProduct, GameSetting.Cheese2Up, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.SausageUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.Cheese2Up + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Guacaole:
 			infoProduct._typeName = _type1;
-			if (GameSetting.TomatoUp > 0)
+			if (GameSetting.GuacaoleUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.TomatoUp, txt1);
+				ShowInfo(idProduct, GameSetting.GuacaoleUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.TomatoUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.GuacaoleUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Chilli:
 			infoProduct._typeName = _type1;
-			if (GameSetting.ChetkupUp > 0)
+			if (GameSetting.ChilliUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.ChetkupUp, txt1);
+				ShowInfo(idProduct, GameSetting.ChilliUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.ChetkupUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.ChilliUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Coke:
@@ -1082,67 +1080,62 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
 			break;
 		case Product_Type1.Soda:
 			infoProduct._typeName = _type1;
-			if (GameSetting.SodaUp > 0)
+			if (GameSetting.Soda2Up > 0)
 			{
-				ShowInfo(idProduct, GameSetting.SodaUp, txt1);
+				ShowInfo(idProduct, GameSetting.Soda2Up, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.SodaUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.Soda2Up + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Yorgurt:
 			infoProduct._typeName = _type1;
-			if (GameSetting.CheeseUp > 0)
+			if (GameSetting.YorgurtUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.CheeseUp, txt1);
+				ShowInfo(idProduct, GameSetting.YorgurtUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.CheeseUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.YorgurtUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.Salad:
 			infoProduct._typeName = _type1;
-			if (GameSetting.LettuceUp > 0)
+			if (GameSetting.SaladUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.LettuceUp, txt1);
+				ShowInfo(idProduct, GameSetting.SaladUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.LettuceUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.SaladUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type1.MachineNacho:
 			infoProduct._typeName = _type1;
-			if (GameSetting.MachineUp > 0)
-			{
-				ShowInfo(idProduct, GameSetting.MachineUp, txt1);
-			}
-			else
-			{
-				txt1.text = "0";
-			}
-			ShowInfo(idProduct, GameSetting.MachineUp + 1, txt2);
-			infoProduct.setNew = int.Parse (txt2.text);
+			txt1.text = GameSetting.MachineNachoUp.ToString();
+			txt2.text = (GameSetting.MachineNachoUp + 1).ToString();
+			ShowInfo(idProduct, GameSetting.MachineNachoUp, txt3);
+			ShowInfo (idProduct, GameSetting.MachineNachoUp + 1, txt4);
+			infoProduct.setNew = int.Parse (txt4.text);
 			break;
 		case Product_Type1.Nacho:
 			infoProduct._typeName = _type1;
-			if (GameSetting.FriedUp > 0)
+			if (GameSetting.NachoUp > 0)
 			{
-				ShowInfo(idProduct, GameSetting.FriedUp, txt1);
+				ShowInfo(idProduct, GameSetting.NachoUp, txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct, GameSetting.FriedUp + 1, txt2);
+			ShowInfo(idProduct, GameSetting.NachoUp + 1, txt2);
 			infoProduct.setNew = int.Parse (txt2.text);
 			break;
         }

@@ -1063,8 +1063,7 @@ public class DragProductUpgrade2 : MonoBehaviour, IPointerDownHandler
 
 
     /// <summary>
-    /// Same flow as OnPointerDown for a button-driven click. It does not set _priceGem, so the
-    /// popup keeps the gem price from the last tile that set it.
+    /// Same flow as OnPointerDown for a button-driven click.
     /// </summary>
     public void ClickItem()
     {
@@ -1080,6 +1079,7 @@ public class DragProductUpgrade2 : MonoBehaviour, IPointerDownHandler
         popupInfo.SetActive(true);
         infoProduct = popupInfo.GetComponent<SetInfoProduct2>();
         infoProduct._price = int.Parse(txtPrice.text);
+        infoProduct._priceGem = priceGem;
         infoProduct.idProductItem = idProduct;
         infoProduct.nameItem.text = _nameItem;
         switch (_type1)
@@ -1115,88 +1115,85 @@ public class DragProductUpgrade2 : MonoBehaviour, IPointerDownHandler
                 break;
             case Product_Type2.Burrito:
                 infoProduct._typeName = _type1;
-                // This path reads GameSetting.BurgerUp, not the BurritoUp2 that OnEnable loads
-                // from PlayerPrefs. The values shown depend on that field being kept in step
-                // elsewhere.
-                if (GameSetting.BurgerUp > 0)
+                if (GameSetting.BurritoUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.BurgerUp, txt1);
+                    ShowInfo(idProduct, GameSetting.BurritoUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.BurgerUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.BurritoUp2 + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Taco:
                 infoProduct._typeName = _type1;
-                if (GameSetting.HotdogUp > 0)
+                if (GameSetting.TacoUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.HotdogUp, txt1);
+                    ShowInfo(idProduct, GameSetting.TacoUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.HotdogUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.TacoUp2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
 
                 break;
             case Product_Type2.Meat:
                 infoProduct._typeName = _type1;
-                if (GameSetting.MeatUp > 0)
+                if (GameSetting.Meat2Up2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.MeatUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Meat2Up2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.MeatUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Meat2Up2 + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Cheese:
                 infoProduct._typeName = _type1;
-                if (GameSetting.SausageUp > 0)
+                if (GameSetting.Cheese2Up2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SausageUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Cheese2Up2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.SausageUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Cheese2Up2 + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Guacaole:
                 infoProduct._typeName = _type1;
-                if (GameSetting.TomatoUp > 0)
+                if (GameSetting.GuacaoleUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.TomatoUp, txt1);
+                    ShowInfo(idProduct, GameSetting.GuacaoleUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.TomatoUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.GuacaoleUp2 + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Chilli:
                 infoProduct._typeName = _type1;
-                if (GameSetting.ChetkupUp > 0)
+                if (GameSetting.ChilliUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.ChetkupUp, txt1);
+                    ShowInfo(idProduct, GameSetting.ChilliUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.ChetkupUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.ChilliUp2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Coke:
@@ -1209,67 +1206,62 @@ public class DragProductUpgrade2 : MonoBehaviour, IPointerDownHandler
                 break;
             case Product_Type2.Soda:
                 infoProduct._typeName = _type1;
-                if (GameSetting.SodaUp > 0)
+                if (GameSetting.Soda2Up2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SodaUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Soda2Up2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.SodaUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Soda2Up2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Yorgurt:
                 infoProduct._typeName = _type1;
-                if (GameSetting.CheeseUp > 0)
+                if (GameSetting.YorgurtUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.CheeseUp, txt1);
+                    ShowInfo(idProduct, GameSetting.YorgurtUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.CheeseUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.YorgurtUp2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.Salad:
                 infoProduct._typeName = _type1;
-                if (GameSetting.LettuceUp > 0)
+                if (GameSetting.SaladUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.LettuceUp, txt1);
+                    ShowInfo(idProduct, GameSetting.SaladUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.LettuceUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.SaladUp2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type2.MachineNacho:
                 infoProduct._typeName = _type1;
-                if (GameSetting.MachineUp > 0)
-                {
-                    ShowInfo(idProduct, GameSetting.MachineUp, txt1);
-                }
-                else
-                {
-                    txt1.text = "0";
-                }
-                ShowInfo(idProduct, GameSetting.MachineUp + 1, txt2);
-                infoProduct.setNew = int.Parse(txt2.text);
+                txt1.text = GameSetting.MachineNachoUp2.ToString();
+                txt2.text = (GameSetting.MachineNachoUp2 + 1).ToString();
+                ShowInfo(idProduct, GameSetting.MachineNachoUp2, txt3);
+                ShowInfo(idProduct, GameSetting.MachineNachoUp2 + 1, txt4);
+                infoProduct.setNew = int.Parse(txt4.text);
                 break;
             case Product_Type2.Nacho:
                 infoProduct._typeName = _type1;
-                if (GameSetting.FriedUp > 0)
+                if (GameSetting.NachoUp2 > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.FriedUp, txt1);
+                    ShowInfo(idProduct, GameSetting.NachoUp2, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.FriedUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.NachoUp2 + 1, txt2);
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
         }

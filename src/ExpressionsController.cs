@@ -71,12 +71,12 @@ public class ExpressionsController : MonoBehaviour
       case 8:
       case 9:
       case 11:
+        int coinsBefore = GameSetting.Current_Coins;
         GameSetting.Current_Coins += this.expressions;
         GameSetting.Current_XP += this.expressions;
-        // Only the star for the band coins now sit in is filled. With STAR1=100, STAR2=200 and
-        // STAR3=300, going from 90 to 110 fills star 1. Jumping from 90 to 210 fills only star 2.
-        // Every call within a band replays the effect and adds another particle.
-        if (GameSetting.Current_Coins >= GameSetting.STAR1 && GameSetting.Current_Coins < GameSetting.STAR2)
+        // Each star whose threshold this award crosses is filled, once. With STAR1=100, STAR2=200
+        // and STAR3=300, going from 90 to 210 fills stars 1 and 2; going from 110 to 150 fills none.
+        if (coinsBefore < GameSetting.STAR1 && GameSetting.Current_Coins >= GameSetting.STAR1)
         {
           TopBar.instance.imgStar1.sprite = Resources.Load<Sprite>("StarFull");
           iTween.ShakeRotation(((Component) TopBar.instance.imgStar1).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));
@@ -86,7 +86,7 @@ public class ExpressionsController : MonoBehaviour
           gameObject.transform.localScale = Vector3.one;
           gameObject.transform.localPosition = Vector3.zero;
         }
-        else if (GameSetting.Current_Coins >= GameSetting.STAR2 && GameSetting.Current_Coins < GameSetting.STAR3)
+        if (coinsBefore < GameSetting.STAR2 && GameSetting.Current_Coins >= GameSetting.STAR2)
         {
           TopBar.instance.imgStar2.sprite = Resources.Load<Sprite>("StarFull");
           iTween.ShakeRotation(((Component) TopBar.instance.imgStar2).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));
@@ -96,7 +96,7 @@ public class ExpressionsController : MonoBehaviour
           gameObject.transform.localScale = Vector3.one;
           gameObject.transform.localPosition = Vector3.zero;
         }
-        else if (GameSetting.Current_Coins >= GameSetting.STAR3)
+        if (coinsBefore < GameSetting.STAR3 && GameSetting.Current_Coins >= GameSetting.STAR3)
         {
           TopBar.instance.imgStar3.sprite = Resources.Load<Sprite>("StarFull");
           iTween.ShakeRotation(((Component) TopBar.instance.imgStar3).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));

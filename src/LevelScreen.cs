@@ -47,7 +47,7 @@ public class LevelScreen : MonoBehaviour
         }
         else
         {
-            lockUpgrade.SetActive(false);
+            lockUpgrade.SetActive(true);
             buttonUpgrade.SetActive(false);
         }
 		LeanTween.moveLocalX (gameObject, 100, 0.3f).setEase (LeanTweenType.easeInOutSine).setOnComplete (() => {

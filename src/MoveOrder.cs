@@ -180,8 +180,8 @@ public class MoveOrder : MonoBehaviour
 
   void onComplete()
   {
-    // Only the order is destroyed; the empty Parent wrapper stays in the scene.
-    Destroy(gameObject);
+    // The Parent wrapper goes with the order it carried.
+    Destroy(transform.parent.gameObject);
   }
 
 }

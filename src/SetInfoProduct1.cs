@@ -111,7 +111,7 @@ public class SetInfoProduct1 : MonoBehaviour {
 					arrProduct [i].updateState ();
 					GameObject handX = arrProduct [i].gameObject;
 					LeanTween.scale (handX, new Vector3 (1.2f, 1.2f, 1.0f), 0.3f).setUseEstimatedTime (true).setEase (LeanTweenType.easeInBack).setOnComplete (() => {
-						LeanTween.scale (handX, Vector3.one, 0.3f).setOnComplete (() => {
+						LeanTween.scale (handX, Vector3.one, 0.3f).setUseEstimatedTime (true).setOnComplete (() => {
 							GameObject starUpgrade = Instantiate (Resources.Load ("Prefab/starUpgrade"), Vector3.one, Quaternion.identity) as GameObject;
 							starUpgrade.transform.SetParent (handX.transform);
 							starUpgrade.transform.localScale = Vector3.one;

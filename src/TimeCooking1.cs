@@ -113,11 +113,11 @@ public class TimeCooking1 : MonoBehaviour
             this._timeCook += Time.deltaTime;
             // Fill rises by deltaTime/_timeNum each frame, so it reaches 1 after about _timeNum
             // seconds, e.g. 7 seconds for _timeNum 7.
+            float fillBefore = this.imgClockFull.fillAmount;
             this.imgClockFull.fillAmount += 1f/_timeNum*Time.deltaTime;
 
-            // The fill is compared for exact equality with 1, so this branch runs only on a frame
-            // where the sum lands exactly on 1.
-            if (this.imgClockFull.fillAmount == 1)
+            // The fill is clamped at 1, so the done sound plays only on the frame it gets there.
+            if (fillBefore < 1 && this.imgClockFull.fillAmount == 1)
             {                
                 {
                     audio.clip = sound_done;

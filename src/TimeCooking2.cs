@@ -110,10 +110,10 @@ public class TimeCooking2 : MonoBehaviour
 			_timeCook += Time.deltaTime;
 			// Fill rate is 1/_timeNum per second, e.g. _timeNum 5 gives 0.2 per second and a full
 			// ring after 5 s; a _timeNum of zero gives an infinite rate.
+			float fillBefore = imgClockFull.fillAmount;
 			imgClockFull.fillAmount += (1 / _timeNum) * Time.deltaTime;
-			// Exact float equality; fillAmount is clamped at 1, so this holds on every frame after
-			// the ring fills and restarts the done clip each frame.
-			if (imgClockFull.fillAmount == 1) {
+			// fillAmount is clamped at 1, so the done clip plays only on the frame the ring fills.
+			if (fillBefore < 1 && imgClockFull.fillAmount == 1) {
 				audio.clip = sound_done;
 				audio.loop = false;
 				audio.volume = SettingSoundMusic.volumSound;

@@ -46,6 +46,15 @@ public class Restaurant2Tests
 	}
 
 	[Fact]
+	public void AnIngredientPaysThePriceOfItsRank () {
+		World.Play (33);
+		GameSetting.SaladUp = GameSetting.ChilliUp = 2;
+		World.Run ("scene " + Host.CurrentScene, "wait 4");
+		Assert.Equal (8, GameSetting.PriceSalad);
+		Assert.Equal (5, GameSetting.PriceChilli);
+	}
+
+	[Fact]
 	public void AServedDishPaysItsPriceAndAnUnwantedOneIsBinnedOnADoubleTap () {
 		World.Play (31);
 		World.Run ("wait 9.5");

@@ -102,6 +102,26 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void ClickItemFillsThePopupWithTheSlotsOwnRankAndGemPrice () {
+		foreach (var (level, up, slot) in new[] { (50, "", "DragProductUpgrade1"), (90, "2", "DragProductUpgrade2") }) {
+			OpenShop (90, level, 5000, 20);
+			PlayerPrefs.SetInt ("Pan1Up" + up, 2);
+			PlayerPrefs.SetInt ("YorgurtUp" + up, 2);
+			PlayerPrefs.SetInt ("MachineNachoUp" + up, 2);
+			World.Run ("scene " + Host.CurrentScene, "wait 1", "tap Canvas/Items/Pan_Burrito", "wait 1", "tap Canvas/Popup/Close", "wait 1",
+				"call Canvas/Items/Yorgurt " + slot + ".ClickItem", "wait 1");
+			Assert.Equal ("6", World.Text ("Canvas/Popup/Txt1"));
+			Assert.Equal ("8", World.Text ("Canvas/Popup/Txt2"));
+			World.Run ("tap Canvas/Popup/Upgrade", "wait 2");
+			Assert.Equal (3, PlayerPrefs.GetInt ("YorgurtUp" + up));
+			Assert.Equal (20, GameConstan.GetGem ());
+			World.Run ("call Canvas/Items/MachineNacho " + slot + ".ClickItem", "wait 1");
+			Assert.Equal ("2", World.Text ("Canvas/Popup/Txt1"));
+			Assert.Equal ("5", World.Text ("Canvas/Popup/Txt4"));
+		}
+	}
+
+	[Fact]
 	public void Restaurant2ShopKeepsRestaurant1Ranks () {
 		OpenShop (75, 20, 1000, 0);
 		Buy ("Burger");
