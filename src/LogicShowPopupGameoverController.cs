@@ -92,7 +92,7 @@ public class LogicShowPopupGameoverController : MonoBehaviour {
 			PlayerPrefs.SetString ("AdsShowEvery", dict1["AdsShowEvery"].ToString());	
 			PlayerPrefs.SetString ("SPShowEvery", dict1["SPShowEvery"].ToString());	
 			if (indexGameOver > 0 && indexGameOver % int.Parse(PlayerPrefs.GetString("SPShowEvery")) == 0) {
-				GameObject StarterPack = Instantiate(Resources.Load(""), Vector3.one, Quaternion.identity) as GameObject;
+				GameManage.instance.PopupStarterPack.SetActive(true);
 				Debug.Log("show SP");
 			} else if (indexGameOver > 0 && indexGameOver % int.Parse(PlayerPrefs.GetString("AdsShowEvery")) == 0) {
 				if(PlayerPrefs.HasKey("buyAnyThing") == true){
