@@ -24,7 +24,7 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler, IEventSystemHandl
   {
     get
     {
-      if ((Object) this._manage == (Object) null)
+      if (this._manage == null)
         this._manage = Object.FindObjectOfType<GameManage>();
       return this._manage;
     }
@@ -44,15 +44,15 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler, IEventSystemHandl
     // Tapping a coin moves the tutorial to step 6.
     if (TutorialController.isTutorial)
       TutorialController.instance.SetStep(6);
-    Debug.LogWarning((object) "ONPOINTERDOWN FOR COIN");
-    Vector3 vector3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-    GameObject gameObject1 = Object.Instantiate(this.StarEffect, new Vector3(vector3.x, vector3.y, 0.0f), Quaternion.identity);
-    gameObject1.transform.SetParent(((Component) this.Manage).transform);
+    Debug.LogWarning("ONPOINTERDOWN FOR COIN");
+    Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+    GameObject effect = Object.Instantiate(this.StarEffect, new Vector3(tapPoint.x, tapPoint.y, 0.0f), Quaternion.identity);
+    effect.transform.SetParent(this.Manage.transform);
     // The effect ends at the coin's position, so the tap point only affects where it is spawned
     // first.
-    gameObject1.transform.position = this.transform.position;
-    gameObject1.transform.localScale = Vector3.one;
-    ((Component) gameObject1.transform.GetChild(0)).GetComponent<StarEffect>()._target = this.Topbar;
+    effect.transform.position = this.transform.position;
+    effect.transform.localScale = Vector3.one;
+    effect.transform.GetChild(0).GetComponent<StarEffect>()._target = this.Topbar;
     this.gameObject.SetActive(false);
     // id must be a valid index into Manage.ListOrders.
     this.Manage.ListOrders[this.id].GetComponent<ListOrder>().checkCus = false;
@@ -64,12 +64,12 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler, IEventSystemHandl
 
   public void ClickCoin(Vector3 vec)
   {
-    Debug.LogWarning((object) "CLICK COIN");
-    GameObject gameObject1 = Object.Instantiate(this.StarEffect, new Vector3(vec.x, vec.y, 0.0f), Quaternion.identity);
-    gameObject1.transform.SetParent(((Component) this.Manage).transform);
-    gameObject1.transform.position = this.transform.position;
-    gameObject1.transform.localScale = Vector3.one;
-    ((Component) gameObject1.transform.GetChild(0)).GetComponent<StarEffect>()._target = this.Topbar;
+    Debug.LogWarning("CLICK COIN");
+    GameObject effect = Object.Instantiate(this.StarEffect, new Vector3(vec.x, vec.y, 0.0f), Quaternion.identity);
+    effect.transform.SetParent(this.Manage.transform);
+    effect.transform.position = this.transform.position;
+    effect.transform.localScale = Vector3.one;
+    effect.transform.GetChild(0).GetComponent<StarEffect>()._target = this.Topbar;
     this.gameObject.SetActive(false);
     this.Manage.ListOrders[this.id].GetComponent<ListOrder>().checkCus = false;
     SoundManager.instance.Sound_cash();
@@ -82,11 +82,11 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler, IEventSystemHandl
   /// </summary>
   public void DestroyCoins()
   {
-    GameObject gameObject = Object.Instantiate(this.StarEffect);
-    gameObject.transform.SetParent(((Component) this.Manage).transform);
-    gameObject.transform.position = this.transform.position;
-    gameObject.transform.localScale = Vector3.one;
-    ((Component) gameObject.transform.GetChild(0)).GetComponent<StarEffect>()._target = this.Topbar;
+    GameObject effect = Object.Instantiate(this.StarEffect);
+    effect.transform.SetParent(this.Manage.transform);
+    effect.transform.position = this.transform.position;
+    effect.transform.localScale = Vector3.one;
+    effect.transform.GetChild(0).GetComponent<StarEffect>()._target = this.Topbar;
     this.AddCoinTopbar();
     this.gameObject.SetActive(false);
     this.Manage.ListOrders[this.id].GetComponent<ListOrder>().checkCus = false;
@@ -101,12 +101,12 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler, IEventSystemHandl
   {
     // The Bonus prefab must carry BonusController. It is placed at the coin's local position under
     // the same parent.
-    GameObject gameObject1 = Object.Instantiate(Resources.Load("Prefab/Bonus"), Vector3.one, Quaternion.identity) as GameObject;
-    gameObject1.transform.SetParent(this.transform.parent);
-    gameObject1.transform.localScale = Vector3.one;
-    gameObject1.transform.localPosition = this.transform.localPosition;
-    gameObject1.GetComponent<BonusController>().textCoin.text = "+" + (object) this.bonus;
-    gameObject1.SetActive(true);
+    GameObject bonusLabel = Object.Instantiate(Resources.Load("Prefab/Bonus"), Vector3.one, Quaternion.identity) as GameObject;
+    bonusLabel.transform.SetParent(this.transform.parent);
+    bonusLabel.transform.localScale = Vector3.one;
+    bonusLabel.transform.localPosition = this.transform.localPosition;
+    bonusLabel.GetComponent<BonusController>().textCoin.text = "+" + this.bonus;
+    bonusLabel.SetActive(true);
     switch (GameSetting.isFinish)
     {
       case 1:

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,7 +16,7 @@ public class ComboController : MonoBehaviour
 
   private void Start()
   {
-    this.textCombo.text = "+" + (object) this.numberCombo;
+    this.textCombo.text = "+" + this.numberCombo;
     // Combo 3, 4 and 5 pay 10, 12 and 14. Any other count keeps numberCoins as set on the object.
     if (this.numberCombo == 3)
       this.numberCoins = 10;
@@ -25,12 +24,12 @@ public class ComboController : MonoBehaviour
       this.numberCoins = 12;
     else if (this.numberCombo == 5)
       this.numberCoins = 14;
-    this.textCoin.text = "+" + (object) this.numberCoins + "Coins";
-    LeanTween.scale(this.conbo, new Vector3(1.3f, 1.3f, 1f), 0.25f).setOnComplete((Action) (() =>
+    this.textCoin.text = "+" + this.numberCoins + "Coins";
+    LeanTween.scale(this.conbo, new Vector3(1.3f, 1.3f, 1f), 0.25f).setOnComplete(() =>
     {
-      LeanTween.scale(this.conbo, new Vector3(1.3f, 1.3f, 1f), 2f).setOnComplete((Action) (() => LeanTween.scale(this.conbo, Vector3.zero, 5f)));
-      LeanTween.moveLocalY(((Component) this.textCoin).gameObject, 400f, 0.5f).setEase(LeanTweenType.easeOutBack);
-    }));
+      LeanTween.scale(this.conbo, new Vector3(1.3f, 1.3f, 1f), 2f).setOnComplete(() => LeanTween.scale(this.conbo, Vector3.zero, 5f));
+      LeanTween.moveLocalY(this.textCoin.gameObject, 400f, 0.5f).setEase(LeanTweenType.easeOutBack);
+    });
     // The tween chain reaches its 5 s shrink at 2.25 s, and destruction at 2.5 s ends it early.
     // Coins are credited only if the object stays active until then, since deactivation stops the
     // coroutine.
@@ -39,9 +38,9 @@ public class ComboController : MonoBehaviour
 
   private IEnumerator DestroyObject()
   {
-    yield return (object)new WaitForSeconds(2.5f);
+    yield return new WaitForSeconds(2.5f);
     GameSetting.Current_Coins += this.numberCoins;
     TopBar.instance.updateProgressCoin();
-    UnityEngine.Object.Destroy((UnityEngine.Object) ((Component) this).gameObject);
+    UnityEngine.Object.Destroy(this.gameObject);
   }
 }

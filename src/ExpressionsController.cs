@@ -22,14 +22,14 @@ public class ExpressionsController : MonoBehaviour
 
   private void Awake()
   {
-    // The int overload of Random.Range excludes the max, so num is 1 to 3 and one sprite is always
+    // The int overload of Random.Range excludes the max, so face is 1 to 3 and one sprite is always
     // set.
-    int num = UnityEngine.Random.Range(1, 4);
-    if (num == 1)
+    int face = UnityEngine.Random.Range(1, 4);
+    if (face == 1)
       this.ExpressImage.sprite = this.sprite1;
-    if (num == 2)
+    if (face == 2)
       this.ExpressImage.sprite = this.sprite2;
-    if (num != 3)
+    if (face != 3)
       return;
     this.ExpressImage.sprite = this.sprite3;
   }
@@ -38,11 +38,11 @@ public class ExpressionsController : MonoBehaviour
   {
     // iTween calls "moveUp" by name when the scale ends, so the method name must stay in step with
     // this string.
-    iTween.ScaleTo(this.gameObject, iTween.Hash((object) "scale", (object) new Vector3(0.9f, 0.9f, 0.9f), (object) "speed", (object) 1, (object) "easetype", (object) "easeOutElastic", (object) "onComplete", (object) "moveUp"));
+    iTween.ScaleTo(this.gameObject, iTween.Hash("scale", new Vector3(0.9f, 0.9f, 0.9f), "speed", 1, "easetype", "easeOutElastic", "onComplete", "moveUp"));
     this.moveUpto = this.gameObject.transform.localPosition.y - 100f;
     this.numberCoinText.text = string.Empty;
     // Destroyed after 3 s regardless, which cuts the 4 s rise in moveUp short.
-    UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject, 3f);
+    UnityEngine.Object.Destroy(this.gameObject, 3f);
   }
 
   private void moveUp()
@@ -79,36 +79,36 @@ public class ExpressionsController : MonoBehaviour
         if (coinsBefore < GameSetting.STAR1 && GameSetting.Current_Coins >= GameSetting.STAR1)
         {
           TopBar.instance.imgStar1.sprite = Resources.Load<Sprite>("StarFull");
-          iTween.ShakeRotation(((Component) TopBar.instance.imgStar1).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));
-          iTween.ScaleFrom(((Component) TopBar.instance.imgStar1).gameObject, iTween.Hash((object) "scale", (object) (Vector3.one * 1.75f), (object) "delay", (object) 0.75f, (object) "time", (object) 0.5f));
-          GameObject gameObject = UnityEngine.Object.Instantiate((UnityEngine.Object) Resources.Load("StarPartical") as GameObject);
-          gameObject.transform.SetParent(((Component) TopBar.instance.imgStar1).transform);
-          gameObject.transform.localScale = Vector3.one;
-          gameObject.transform.localPosition = Vector3.zero;
+          iTween.ShakeRotation(TopBar.instance.imgStar1.gameObject, iTween.Hash("z", 25, "time", 0.75f));
+          iTween.ScaleFrom(TopBar.instance.imgStar1.gameObject, iTween.Hash("scale", Vector3.one * 1.75f, "delay", 0.75f, "time", 0.5f));
+          GameObject particle = UnityEngine.Object.Instantiate(Resources.Load("StarPartical") as GameObject);
+          particle.transform.SetParent(TopBar.instance.imgStar1.transform);
+          particle.transform.localScale = Vector3.one;
+          particle.transform.localPosition = Vector3.zero;
         }
         if (coinsBefore < GameSetting.STAR2 && GameSetting.Current_Coins >= GameSetting.STAR2)
         {
           TopBar.instance.imgStar2.sprite = Resources.Load<Sprite>("StarFull");
-          iTween.ShakeRotation(((Component) TopBar.instance.imgStar2).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));
-          iTween.ScaleFrom(((Component) TopBar.instance.imgStar2).gameObject, iTween.Hash((object) "scale", (object) (Vector3.one * 1.75f), (object) "delay", (object) 0.75f, (object) "time", (object) 0.5f));
-          GameObject gameObject = UnityEngine.Object.Instantiate((UnityEngine.Object) Resources.Load("StarPartical") as GameObject);
-          gameObject.transform.SetParent(((Component) TopBar.instance.imgStar2).transform);
-          gameObject.transform.localScale = Vector3.one;
-          gameObject.transform.localPosition = Vector3.zero;
+          iTween.ShakeRotation(TopBar.instance.imgStar2.gameObject, iTween.Hash("z", 25, "time", 0.75f));
+          iTween.ScaleFrom(TopBar.instance.imgStar2.gameObject, iTween.Hash("scale", Vector3.one * 1.75f, "delay", 0.75f, "time", 0.5f));
+          GameObject particle = UnityEngine.Object.Instantiate(Resources.Load("StarPartical") as GameObject);
+          particle.transform.SetParent(TopBar.instance.imgStar2.transform);
+          particle.transform.localScale = Vector3.one;
+          particle.transform.localPosition = Vector3.zero;
         }
         if (coinsBefore < GameSetting.STAR3 && GameSetting.Current_Coins >= GameSetting.STAR3)
         {
           TopBar.instance.imgStar3.sprite = Resources.Load<Sprite>("StarFull");
-          iTween.ShakeRotation(((Component) TopBar.instance.imgStar3).gameObject, iTween.Hash((object) "z", (object) 25, (object) "time", (object) 0.75f));
-          iTween.ScaleFrom(((Component) TopBar.instance.imgStar3).gameObject, iTween.Hash((object) "scale", (object) (Vector3.one * 1.75f), (object) "delay", (object) 0.75f, (object) "time", (object) 0.5f));
-          GameObject gameObject1 = UnityEngine.Object.Instantiate((UnityEngine.Object) Resources.Load("StarPartical") as GameObject);
-          gameObject1.transform.SetParent(((Component) TopBar.instance.imgStar3).transform);
-          gameObject1.transform.localScale = Vector3.one;
-          gameObject1.transform.localPosition = Vector3.zero;
+          iTween.ShakeRotation(TopBar.instance.imgStar3.gameObject, iTween.Hash("z", 25, "time", 0.75f));
+          iTween.ScaleFrom(TopBar.instance.imgStar3.gameObject, iTween.Hash("scale", Vector3.one * 1.75f, "delay", 0.75f, "time", 0.5f));
+          GameObject particle = UnityEngine.Object.Instantiate(Resources.Load("StarPartical") as GameObject);
+          particle.transform.SetParent(TopBar.instance.imgStar3.transform);
+          particle.transform.localScale = Vector3.one;
+          particle.transform.localPosition = Vector3.zero;
         }
         // The text shows coins against STAR1, but the bar fills against STAR3. For example, 150
         // coins gives 150/300 = 0.5. The float casts avoid integer division to 0.
-        TopBar.instance.txtCoins.text = GameSetting.Current_Coins.ToString() + "/" + (object) GameSetting.STAR1;
+        TopBar.instance.txtCoins.text = GameSetting.Current_Coins.ToString() + "/" + GameSetting.STAR1;
         TopBar.instance.imgCoin.fillAmount = (float) GameSetting.Current_Coins / (float) GameSetting.STAR3;
         break;
       case 3:

@@ -14,7 +14,7 @@ public class LoadData : MonoBehaviour
   public DragSelectLevel[] Drag_Level;
   public GameObject grid;
   public static bool fromUgrade;
-  private int gtri;
+  private int upgradeIndex;
   private int CurResultNumber;
   private string path = string.Empty;
 
@@ -245,16 +245,16 @@ public class LoadData : MonoBehaviour
 
   public void LoadDataUpgrade(int id, int index)
   {
-    // Looks up the row for both product and rank; the result is returned through the gtri field,
-    // so TimerCook must call this first.
+    // Looks up the row for both product and rank; the result is returned through the
+    // upgradeIndex field, so TimerCook must call this first.
     Upgrade _ugrade = CookingDataManager.Data.Upgrade.First(x => Convert.ToInt32(x.IdProduct) == id && Convert.ToInt32(x.Rank) == index);
-    gtri = Convert.ToInt32(_ugrade.Index);
+    upgradeIndex = Convert.ToInt32(_ugrade.Index);
   }
 
   public int TimerCook(int id, int index)
   {
     LoadDataUpgrade(id, index);
-    return gtri;
+    return upgradeIndex;
   }
 
   public void LoadDataMission(string id)
