@@ -688,16 +688,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
     /// FormatException on non-numeric text.
     /// </summary>
     protected void LoadInfo (int id, int index){
-		UpgradeRestaurant2 temp = CookingDataManager.Data.UpgradeRestaurant2.First ((UpgradeRestaurant2 x) => Convert.ToInt32 (x.IdProduct) == id && Convert.ToInt32 (x.Rank) == index);
+		UpgradeRestaurant2 info = CookingDataManager.Data.UpgradeRestaurant2.First ((UpgradeRestaurant2 x) => Convert.ToInt32 (x.IdProduct) == id && Convert.ToInt32 (x.Rank) == index);
 		// The raw string is shown as-is. OnPointerDown and ClickItem later int.Parse this text, so
 		// it must stay a plain integer.
-		txtPrice.text = temp.Price;
-		price = Convert.ToInt32 (temp.Price);
-		priceGem = Convert.ToInt32 (temp.PriceGem);
+		txtPrice.text = info.Price;
+		price = Convert.ToInt32 (info.Price);
+		priceGem = Convert.ToInt32 (info.PriceGem);
 		// This overwrites the levelUnlock value set in the Inspector. The lock test at the end of
 		// OnEnable reads it, so it always reflects the rank loaded last.
-		levelUnlock = Convert.ToInt32 (temp.levelUnlock);
-		_nameItem = temp.NameItem;
+		levelUnlock = Convert.ToInt32 (info.levelUnlock);
+		_nameItem = info.NameItem;
     }
     /// <summary>
     /// A tap opens the upgrade popup for this entry. It fills the popup with the price and the

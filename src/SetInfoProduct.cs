@@ -34,7 +34,7 @@ public class SetInfoProduct : MonoBehaviour {
 
 	public void Upgrade () {
         SoundManager.instance.SoundButtonClick();
-        int numberIndex = 0;
+        int newLevel = 0;
 		switch (_typeName) {
 		case Product_Type.Round_Pan:
 			// 3 is the top level; at the cap this returns at once with no sound feedback and no
@@ -55,7 +55,7 @@ public class SetInfoProduct : MonoBehaviour {
 				buySuccessful =true;
                 // Remembers the new level so the star effect can play the extra sound when it
                 // reaches 3.
-                numberIndex = GameSetting.Round_Pan_Num;
+                newLevel = GameSetting.Round_Pan_Num;
             }
 			break;
 		case Product_Type.Square_Pan:
@@ -70,7 +70,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.Square_Pan_Num;
+                newLevel = GameSetting.Square_Pan_Num;
             }
 			break;
 		case Product_Type.Dish_Bugger:
@@ -83,7 +83,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.Dish_Bugger_Num;
+                newLevel = GameSetting.Dish_Bugger_Num;
             }
 			break;
 		case Product_Type.Dish_Hotdog:
@@ -96,7 +96,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.Dish_Hotdog_Num;
+                newLevel = GameSetting.Dish_Hotdog_Num;
             }
 			break;
 		case Product_Type.Burger:
@@ -109,7 +109,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.BurgerUp;
+                newLevel = GameSetting.BurgerUp;
             }
 			break;
         case Product_Type.Hotdog:
@@ -122,7 +122,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.HotdogUp;
+                newLevel = GameSetting.HotdogUp;
             }
 			break;
 		case Product_Type.Meat:
@@ -135,7 +135,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.MeatUp;
+                newLevel = GameSetting.MeatUp;
             }
 			break;
 		case Product_Type.Sausage:
@@ -148,7 +148,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.SausageUp;
+                newLevel = GameSetting.SausageUp;
             }
 			break;
 		case Product_Type.Tomato:
@@ -161,7 +161,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.TomatoUp;
+                newLevel = GameSetting.TomatoUp;
             }
 			break;
 		case Product_Type.Chetkup:
@@ -174,7 +174,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.ChetkupUp;
+                newLevel = GameSetting.ChetkupUp;
             }
 			break;
 		case Product_Type.Coke:
@@ -187,7 +187,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful = true;
-                numberIndex = GameSetting.CokeUp;
+                newLevel = GameSetting.CokeUp;
             }
 			break;
 		case Product_Type.Soda:
@@ -200,7 +200,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.SodaUp;
+                newLevel = GameSetting.SodaUp;
             }
 			break;
 
@@ -214,7 +214,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.CheeseUp;
+                newLevel = GameSetting.CheeseUp;
             }
 			break;
 
@@ -228,7 +228,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.LettuceUp;
+                newLevel = GameSetting.LettuceUp;
             }
 			break;
 
@@ -242,7 +242,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.MachineUp;
+                newLevel = GameSetting.MachineUp;
             }
 			break;
 
@@ -256,7 +256,7 @@ public class SetInfoProduct : MonoBehaviour {
 				GameConstan.RemoveCoins (_price);
 				GameConstan.AddGem(-_priceGem);
 				buySuccessful =true;
-                numberIndex = GameSetting.FriedUp;
+                newLevel = GameSetting.FriedUp;
             }
 			break;
 		}
@@ -270,14 +270,14 @@ public class SetInfoProduct : MonoBehaviour {
 			for (int i = 0; i < arrProduct.Length; i++) {
 				if (arrProduct[i].idProduct== idProductItem) {
 					arrProduct [i].updateState ();
-					GameObject handX = arrProduct [i].gameObject;
+					GameObject upgradeItem = arrProduct [i].gameObject;
 
 					// Uses estimated time so the pulse still plays while the game is paused.
-					LeanTween.scale (handX, new Vector3 (1.2f, 1.2f, 1.0f), 0.3f).setUseEstimatedTime(true).setEase (LeanTweenType.easeInBack).setOnComplete (() => {
+					LeanTween.scale (upgradeItem, new Vector3 (1.2f, 1.2f, 1.0f), 0.3f).setUseEstimatedTime(true).setEase (LeanTweenType.easeInBack).setOnComplete (() => {
 
-						LeanTween.scale (handX, Vector3.one, 0.3f).setUseEstimatedTime (true).setOnComplete (() => { 
+						LeanTween.scale (upgradeItem, Vector3.one, 0.3f).setUseEstimatedTime (true).setOnComplete (() => { 
 							GameObject starUpgrade = Instantiate (Resources.Load ("Prefab/starUpgrade"), Vector3.one, Quaternion.identity) as GameObject;
-							starUpgrade.transform.SetParent (handX.transform);
+							starUpgrade.transform.SetParent (upgradeItem.transform);
 							starUpgrade.transform.localScale = Vector3.one;
 							starUpgrade.transform.localPosition = Vector3.zero;
 							starUpgrade.SetActive (true);
@@ -285,7 +285,7 @@ public class SetInfoProduct : MonoBehaviour {
                             audioSource.volume = SettingSoundMusic.volumSound;
                             // The growing sound plays only when the upgrade has just reached the
                             // top level, 3.
-                            if(numberIndex==3)
+                            if(newLevel==3)
                             {
                                 audioSource.clip = Resources.Load<AudioClip>("Music/upgrade_sound_growing");
                                 audioSource.Play();

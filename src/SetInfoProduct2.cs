@@ -95,13 +95,13 @@ public class SetInfoProduct2 : MonoBehaviour {
 
 	public void Upgrade () {
 		SoundManager.instance.SoundButtonClick ();
-		int numberIndex = Level ();
+		int level = Level ();
 		// 3 is the top level: nothing happens there.
-		if (numberIndex == 3) {
+		if (level == 3) {
 			return;
 		}
 		if (GameConstan.GetCoin () >= _price && GameConstan.GetGem () >= _priceGem) {
-			Save (++numberIndex);
+			Save (++level);
 			GameConstan.RemoveCoins (_price);
 			GameConstan.AddGem (-_priceGem);
 			TopBarMap.instance.updateCoinGem ();
@@ -110,17 +110,17 @@ public class SetInfoProduct2 : MonoBehaviour {
 			for (int i = 0; i < arrProduct.Length; i++) {
 				if (arrProduct [i].idProduct == idProductItem) {
 					arrProduct [i].updateState ();
-					GameObject handX = arrProduct [i].gameObject;
-					LeanTween.scale (handX, new Vector3 (1.2f, 1.2f, 1.0f), 0.3f).setUseEstimatedTime (true).setEase (LeanTweenType.easeInBack).setOnComplete (() => {
-						LeanTween.scale (handX, Vector3.one, 0.3f).setUseEstimatedTime (true).setOnComplete (() => {
+					GameObject upgradeItem = arrProduct [i].gameObject;
+					LeanTween.scale (upgradeItem, new Vector3 (1.2f, 1.2f, 1.0f), 0.3f).setUseEstimatedTime (true).setEase (LeanTweenType.easeInBack).setOnComplete (() => {
+						LeanTween.scale (upgradeItem, Vector3.one, 0.3f).setUseEstimatedTime (true).setOnComplete (() => {
 							GameObject starUpgrade = Instantiate (Resources.Load ("Prefab/starUpgrade"), Vector3.one, Quaternion.identity) as GameObject;
-							starUpgrade.transform.SetParent (handX.transform);
+							starUpgrade.transform.SetParent (upgradeItem.transform);
 							starUpgrade.transform.localScale = Vector3.one;
 							starUpgrade.transform.localPosition = Vector3.zero;
 							starUpgrade.SetActive (true);
 							AudioSource audioSource = starUpgrade.GetComponent<AudioSource> ();
 							audioSource.volume = SettingSoundMusic.volumSound;
-							if (numberIndex == 3) {
+							if (level == 3) {
 								audioSource.clip = Resources.Load<AudioClip> ("Music/upgrade_sound_growing");
 								audioSource.Play ();
 							}
