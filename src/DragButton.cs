@@ -247,7 +247,7 @@ public class DragButton : MonoBehaviour, IPointerDownHandler {
 	}
 	void StartCooking (UnityEngine.UI.Image food, string sprite, GameObject clock, int time) {
 		food.gameObject.SetActive (true);
-		var smoke = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+		var smoke = Instantiate (Resources.Load ("cookingSmoke") as GameObject);
 		smoke.transform.SetParent (food.transform);
 		smoke.transform.localPosition = Vector3.zero;
 		smoke.transform.localScale = Vector3.one;

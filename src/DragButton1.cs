@@ -157,7 +157,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 		case Function.Dish:
 			// Set to 1 once a burrito dish is placed, so a taco dish is only put out when no
 			// burrito slot is free and FoodID2 is above 0.
-			int a = 0;
+			int burritoDishPlaced = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				// At tutorial step 8 no burrito dish is placed, so the tap goes to the taco dish
 				// row.
@@ -175,12 +175,12 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					LeanTween.scale (Manage.ListDish_Bugger [i].gameObject, new Vector3 (1.2f, 1.1f, 1f), 0.3f).setEase (LeanTweenType.easeOutBack).setOnComplete (() => {
 						LeanTween.scale (Manage.ListDish_Bugger [i].gameObject, Vector3.one, 0.3f).setEase (LeanTweenType.easeInCubic);
 					});
-					a = 1;
+					burritoDishPlaced = 1;
 					SoundManager.instance.Sound_Dish ();
 					break;
 				}
 			}
-			if (a == 0 && GameSetting.FoodID2 > 0) { 
+			if (burritoDishPlaced == 0 && GameSetting.FoodID2 > 0) { 
 				// Taco dish states run 0 empty, 1 dish, 2 shell, 3 meat, then 4, 5, 6 or 7
 				// depending on the toppings added.
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
@@ -209,7 +209,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 				if (Manage.SetState_Round_Pan ["Meat" + i] == 0) {
 					Manage.SetState_Round_Pan ["Meat" + i] = 1;
 					Manage.Meat [i].gameObject.SetActive (true);
-					var smoke = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+					var smoke = Instantiate (Resources.Load ("cookingSmoke") as GameObject);
 					smoke.transform.SetParent (Manage.Meat [i].transform);
 					smoke.transform.localPosition = Vector3.zero;
 					smoke.transform.localScale = Vector3.one;
@@ -282,7 +282,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 				if (Manage.SetState_Square_Pan ["Sausage" + i] == 0) {
 					Manage.SetState_Square_Pan ["Sausage" + i] = 1;
 					Manage.Sausage [i].gameObject.SetActive (true);
-					var smoke = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+					var smoke = Instantiate (Resources.Load ("cookingSmoke") as GameObject);
 					smoke.transform.SetParent (Manage.Sausage [i].transform);
 					smoke.transform.localPosition = Vector3.zero;
 					smoke.transform.localScale = Vector3.one;
@@ -307,7 +307,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			}
 			break;
 		case Function.Salad:
-			int x = 0;
+			int saladOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				// Salad is matched by idFood rather than state: idFood 2 (guacamole) moves to 3,
 				// idFood 6 (yogurt already on) moves to -1 with state 5.
@@ -315,7 +315,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood = 3;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_3");
-					x = 1;
+					saladOnBurrito = 1;
 					SoundManager.instance.Sound_Salad ();
 					break;
 				} else if (Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood == 6) {
@@ -324,13 +324,13 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood = -1;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_5i");
-					x = 1;
+					saladOnBurrito = 1;
 					SoundManager.instance.Sound_Salad ();
 					break;
 				}
 			}
 			// Taco dishes get salad only when no burrito dish took it this tap.
-			if (x == 0 && GameSetting.FoodID2 > 0) {
+			if (saladOnBurrito == 0 && GameSetting.FoodID2 > 0) {
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 3) {
 						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood1> ().idFood = 8;
@@ -366,7 +366,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			if (GameManage.instance.newTutorials.gameObject.activeSelf) {
 				GameManage.instance.newTutorials.Dismiss ();
 			}
-			int z = 0;
+			int chilliOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				// Checked slot by slot, so whichever matching dish comes first in the row gets the
 				// chilli, whether it is a finished burrito or one at state 4.
@@ -374,19 +374,19 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood = 5;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_5");
-					z = 1;
+					chilliOnBurrito = 1;
 					SoundManager.instance.Sound_TapFood ();
 					break;
 				} else if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 4) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood = 4;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_4");
-					z = 1;
+					chilliOnBurrito = 1;
 					SoundManager.instance.Sound_TapFood ();
 					break;
 				}
 			}
-			if (z == 0) { 
+			if (chilliOnBurrito == 0) { 
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 5) {
 						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood1> ().idFood = 10;
@@ -402,7 +402,7 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			if (GameManage.instance.newTutorials.gameObject.activeSelf) {
 				GameManage.instance.newTutorials.Dismiss ();
 			}
-			int t = 0;
+			int yogurtOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				// Yogurt after salad (state 4, idFood 3) gives state 5 with idFood -1; yogurt
 				// right after guacamole (state 3) gives state 4 with idFood 6, ready for salad.
@@ -411,18 +411,18 @@ public class DragButton1 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_5i");
 					SoundManager.instance.Sound_TapFood ();
-					t = 1;
+					yogurtOnBurrito = 1;
 					break;
 				} else if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 3) { 
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood1> ().idFood = 6;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_6");
 					SoundManager.instance.Sound_TapFood ();
-					t = 1;
+					yogurtOnBurrito = 1;
 					break;
 				} 
 			}
-			if (t == 0) { 
+			if (yogurtOnBurrito == 0) { 
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					// Yogurt on a taco with meat only jumps to state 7; on one with salad it moves
 					// to state 5.

@@ -136,7 +136,7 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 		case Function.Dish:
 			// A bowl goes out first; a plate only when no bowl slot is free and plates are on
 			// the menu (FoodID2 > 0).
-			int a = 0;
+			int burritoDishPlaced = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				if (TutorialRes3.isTutorial && TutorialRes3.CurrentStep == 8) {
 					break;
@@ -149,12 +149,12 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					LeanTween.scale (Manage.ListDish_Bugger [i].gameObject, new Vector3 (1.2f, 1.1f, 1f), 0.3f).setEase (LeanTweenType.easeOutBack).setOnComplete (() => {
 						LeanTween.scale (Manage.ListDish_Bugger [i].gameObject, Vector3.one, 0.3f).setEase (LeanTweenType.easeInCubic);
 					});
-					a = 1;
+					burritoDishPlaced = 1;
 					SoundManager.instance.Sound_Dish ();
 					break;
 				}
 			}
-			if (a == 0 && GameSetting.FoodID2 > 0) {
+			if (burritoDishPlaced == 0 && GameSetting.FoodID2 > 0) {
 				// Plate states: 0 empty, 1 dish, 2 base, 3 meat, then 4 to 7 by toppings.
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 0) {
@@ -181,7 +181,7 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 				if (Manage.SetState_Round_Pan ["Meat" + i] == 0) {
 					Manage.SetState_Round_Pan ["Meat" + i] = 1;
 					Manage.Meat [i].gameObject.SetActive (true);
-					var smoke = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+					var smoke = Instantiate (Resources.Load ("cookingSmoke") as GameObject);
 					smoke.transform.SetParent (Manage.Meat [i].transform);
 					smoke.transform.localPosition = Vector3.zero;
 					smoke.transform.localScale = Vector3.one;
@@ -247,7 +247,7 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 				if (Manage.SetState_Square_Pan ["Sausage" + i] == 0) {
 					Manage.SetState_Square_Pan ["Sausage" + i] = 1;
 					Manage.Sausage [i].gameObject.SetActive (true);
-					var smoke = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+					var smoke = Instantiate (Resources.Load ("cookingSmoke") as GameObject);
 					smoke.transform.SetParent (Manage.Sausage [i].transform);
 					smoke.transform.localPosition = Vector3.zero;
 					smoke.transform.localScale = Vector3.one;
@@ -270,13 +270,13 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			}
 			break;
 		case Function.Salad:
-			int x = 0;
+			int saladOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				if (Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood == 2) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = 3;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_3");
-					x = 1;
+					saladOnBurrito = 1;
 					SoundManager.instance.Sound_Salad ();
 					break;
 				} else if (Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood == 6) {
@@ -284,12 +284,12 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = -1;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_5i");
-					x = 1;
+					saladOnBurrito = 1;
 					SoundManager.instance.Sound_Salad ();
 					break;
 				}
 			}
-			if (x == 0 && GameSetting.FoodID2 > 0) {
+			if (saladOnBurrito == 0 && GameSetting.FoodID2 > 0) {
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 3) {
 						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood2> ().idFood = 8;
@@ -325,25 +325,25 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			if (GameManage.instance.newTutorials.gameObject.activeSelf) {
 				GameManage.instance.newTutorials.Dismiss ();
 			}
-			int z = 0;
+			int chilliOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 5 && Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood == -1) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = 5;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_5");
-					z = 1;
+					chilliOnBurrito = 1;
 					SoundManager.instance.Sound_TapFood ();
 					break;
 				} else if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 4) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = 4;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_4");
-					z = 1;
+					chilliOnBurrito = 1;
 					SoundManager.instance.Sound_TapFood ();
 					break;
 				}
 			}
-			if (z == 0) {
+			if (chilliOnBurrito == 0) {
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 5) {
 						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood2> ().idFood = 10;
@@ -359,25 +359,25 @@ public class DragButton2 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			if (GameManage.instance.newTutorials.gameObject.activeSelf) {
 				GameManage.instance.newTutorials.Dismiss ();
 			}
-			int t = 0;
+			int yogurtOnBurrito = 0;
 			for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
 				if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 4 && Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood == 3) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = -1;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_5i");
 					SoundManager.instance.Sound_TapFood ();
-					t = 1;
+					yogurtOnBurrito = 1;
 					break;
 				} else if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 3) {
 					Manage.ListDish_Bugger [i].GetComponent<DragOderFood2> ().idFood = 6;
 					Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
 					Manage.Bugger [i].sprite = Resources.Load<Sprite> ("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_6");
 					SoundManager.instance.Sound_TapFood ();
-					t = 1;
+					yogurtOnBurrito = 1;
 					break;
 				}
 			}
-			if (t == 0) {
+			if (yogurtOnBurrito == 0) {
 				for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
 					if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 3) {
 						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood2> ().idFood = 11;

@@ -45,8 +45,8 @@ public class DragFood1 : MonoBehaviour, IDragHandler,IBeginDragHandler, IEndDrag
     public void OnDrag(PointerEventData eventData) {
 		// Z of 10 sets the distance from the camera used by ScreenToWorldPoint, so the item
 		// follows the pointer on that plane.
-		Vector3 stockPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f);
-		transform.position = Camera.main.ScreenToWorldPoint(stockPosition);
+		Vector3 screenPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f);
+		transform.position = Camera.main.ScreenToWorldPoint(screenPosition);
     }
 
 }

@@ -22,7 +22,7 @@ public class DragOderFood : MonoBehaviour, IPointerClickHandler {
 	// The hotdog or burger dish slot this object is, in GameManage's dish states.
 	public int PanSucsageID;
 	public int PanMeatID;
-	private float min;
+	private float maxTimeLeft;
 	public List<GameObject> _listObjet;
 	private int idCus;
 	protected GameManage _manage;
@@ -79,22 +79,22 @@ public class DragOderFood : MonoBehaviour, IPointerClickHandler {
 		}
 		PriceFood = Price (idFood);
 		// Customers lose the "Player" tag once their order is complete.
-		GameObject[] g = GameObject.FindGameObjectsWithTag ("Player");
-		for (int i = 0; i < g.Length; i++) {
-			for (int j = 0; j < g [i].GetComponent<PlayerController> ().idFood.Length; j++) {
-				if (g [i].GetComponent<PlayerController> ().idFood [j] == idFood) {
-					_listObjet.Add (g [i]);
+		GameObject[] customers = GameObject.FindGameObjectsWithTag ("Player");
+		for (int i = 0; i < customers.Length; i++) {
+			for (int j = 0; j < customers [i].GetComponent<PlayerController> ().idFood.Length; j++) {
+				if (customers [i].GetComponent<PlayerController> ().idFood [j] == idFood) {
+					_listObjet.Add (customers [i]);
 					break;
 				}
 			}
 		}
 		if (_listObjet.Count > 0) {
 			// Among those who want it, the customer who has waited longest is served.
-			min = 0;
+			maxTimeLeft = 0;
 			idCus = 0;
 			for (int i = 0; i < _listObjet.Count; i++) {
-				if (_listObjet [i] != null && min < _listObjet [i].GetComponent<PlayerController> ()._timeLeft) {
-					min = _listObjet [i].GetComponent<PlayerController> ()._timeLeft;
+				if (_listObjet [i] != null && maxTimeLeft < _listObjet [i].GetComponent<PlayerController> ()._timeLeft) {
+					maxTimeLeft = _listObjet [i].GetComponent<PlayerController> ()._timeLeft;
 					idCus = i;
 				}
 			}
@@ -279,11 +279,11 @@ public class DragOderFood : MonoBehaviour, IPointerClickHandler {
 		}
 	}
 
-	void CallCombo (GameObject g, int number) {
+	void CallCombo (GameObject customer, int number) {
 		GameObject comboClone = Instantiate (Resources.Load ("Prefab/Combo"), Vector3.one, Quaternion.identity) as GameObject;
-		comboClone.transform.SetParent (g.transform.parent);
+		comboClone.transform.SetParent (customer.transform.parent);
 		comboClone.transform.localScale = Vector3.one;
-		comboClone.transform.localPosition = g.transform.localPosition;
+		comboClone.transform.localPosition = customer.transform.localPosition;
 		comboClone.GetComponent<ComboController> ().numberCombo = number;
 		comboClone.SetActive (true);
 	}

@@ -24,7 +24,7 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
     public int idFood;
     public int PanSucsageID;
     public int PanMeatID;
-    private float min;
+    private float maxTimeLeft;
 
     public List<GameObject> _listObjet;
 
@@ -113,17 +113,17 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
        
         // Customers carry the "Player" tag until their order is complete, when it changes to
         // "PlayerDone", so finished customers drop out of this search.
-        GameObject[] g = GameObject.FindGameObjectsWithTag("Player");
+        GameObject[] customers = GameObject.FindGameObjectsWithTag("Player");
 
         // Each customer is added at most once, because the inner loop breaks on the first matching
         // order slot.
-        for(int i = 0; i < g.Length;i++)
+        for(int i = 0; i < customers.Length;i++)
         {
-            for(int j = 0;j < g[i].GetComponent<PlayerController>().idFood.Length;j++)
+            for(int j = 0;j < customers[i].GetComponent<PlayerController>().idFood.Length;j++)
             {
-                if(g[i].GetComponent<PlayerController>().idFood[j] == idFood)
+                if(customers[i].GetComponent<PlayerController>().idFood[j] == idFood)
                 {
-                    _listObjet.Add(g[i]);
+                    _listObjet.Add(customers[i]);
                     break;
                 }
             }
@@ -133,16 +133,17 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
         if (_listObjet.Count > 0)
         {
             // Among the customers who want this dish, the one with the largest _timeLeft is
-            // chosen. Since min starts at 0, index 0 is kept if no one has positive time left.
-            min = 0;
+            // chosen. Since maxTimeLeft starts at 0, index 0 is kept if no one has positive time
+            // left.
+            maxTimeLeft = 0;
             idCus = 0;
             for (int i = 0; i < _listObjet.Count; i++)
             {
                 if (_listObjet[i] != null)
                 {
-                    if (min < _listObjet[i].GetComponent<PlayerController>()._timeLeft)
+                    if (maxTimeLeft < _listObjet[i].GetComponent<PlayerController>()._timeLeft)
                     {
-                        min = _listObjet[i].GetComponent<PlayerController>()._timeLeft;
+                        maxTimeLeft = _listObjet[i].GetComponent<PlayerController>()._timeLeft;
                         idCus = i;
                     }
                 }
@@ -199,9 +200,8 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
                     //Nachos
                     else if (idFood == 13)
                     {
-                        int index = this.gameObject.GetComponent<Fried>().index;
                         // Frees the fryer slot this nacho came from so it can cook again.
-                        Manage.List_Fried["Fried" + index] = 0;
+                        Manage.List_Fried["Fried" + this.gameObject.GetComponent<Fried>().index] = 0;
                         this.gameObject.GetComponent<UnityEngine.UI.Image>().enabled = false;
                         idFood = 0;
                     }
@@ -427,27 +427,27 @@ public class DragOderFood1 : MonoBehaviour,IPointerClickHandler {
     /// <summary>
     /// After the delay, the badge is shown only if the combo count still equals the given number.
     /// </summary>
-    IEnumerator comboStar(GameObject g, float time,int number)
+    IEnumerator comboStar(GameObject customer, float time,int number)
     {
         yield return new WaitForSeconds(time);
-        print(g.name);
+        print(customer.name);
         if (GameManage.coutCombo == number)
         {
             GameObject comboClone = Instantiate(Resources.Load("Prefab/Combo"), Vector3.one, Quaternion.identity) as GameObject;
-            comboClone.transform.parent = g.transform.parent;
+            comboClone.transform.parent = customer.transform.parent;
             comboClone.transform.localScale = Vector3.one;
-            comboClone.transform.localPosition = g.transform.localPosition;
+            comboClone.transform.localPosition = customer.transform.localPosition;
             comboClone.GetComponent<ComboController>().numberCombo = number;
             comboClone.SetActive(true);
         }
     }
 
-    void CallCombo(GameObject g,int number)
+    void CallCombo(GameObject customer,int number)
     {
         GameObject comboClone = Instantiate(Resources.Load("Prefab/Combo"), Vector3.one, Quaternion.identity) as GameObject;
-        comboClone.transform.SetParent(g.transform.parent);
+        comboClone.transform.SetParent(customer.transform.parent);
         comboClone.transform.localScale = Vector3.one;
-        comboClone.transform.localPosition = g.transform.localPosition;
+        comboClone.transform.localPosition = customer.transform.localPosition;
         comboClone.GetComponent<ComboController>().numberCombo = number;
         comboClone.SetActive(true);
     }

@@ -15,7 +15,7 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
     public int PanSucsageID;
     public int PanMeatID;
 
-    private float min;
+    private float maxTimeLeft;
     public List<GameObject> _listObjet;
     private int idCus;
     protected GameManage _manage;
@@ -109,17 +109,17 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
                 break;
         }
 
-        GameObject[] gos;
+        GameObject[] customers;
         // Collects every customer whose order contains this dish, adding each customer at most
         // once.
-        gos = GameObject.FindGameObjectsWithTag("Player");
-        for (int i = 0; i < gos.Length; i++)
+        customers = GameObject.FindGameObjectsWithTag("Player");
+        for (int i = 0; i < customers.Length; i++)
         {
-            for (int j = 0; j < gos[i].GetComponent<PlayerController>().idFood.Length; j++)
+            for (int j = 0; j < customers[i].GetComponent<PlayerController>().idFood.Length; j++)
             {
-                if (gos[i].GetComponent<PlayerController>().idFood[j] == idFood)
+                if (customers[i].GetComponent<PlayerController>().idFood[j] == idFood)
                 {
-                    _listObjet.Add(gos[i]);
+                    _listObjet.Add(customers[i]);
                     break;
                 }
             }
@@ -127,18 +127,17 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
         
         if (_listObjet.Count > 0)
         {
-            // Starting min at 0 means only customers with positive time left can win; if none do,
-            // index 0 is used.
-            min = 0;
+            // Starting maxTimeLeft at 0 means only customers with positive time left can win; if
+            // none do, index 0 is used.
+            maxTimeLeft = 0;
             idCus = 0;
             for (int j = 0; j < _listObjet.Count; j++)
             {
                 if (_listObjet[j] != null)
                 {
-                    // Despite the name, this keeps the customer with the most time left.
-                    if (min < _listObjet[j].GetComponent<PlayerController>()._timeLeft)
+                    if (maxTimeLeft < _listObjet[j].GetComponent<PlayerController>()._timeLeft)
                     {
-                        min = _listObjet[j].GetComponent<PlayerController>()._timeLeft;
+                        maxTimeLeft = _listObjet[j].GetComponent<PlayerController>()._timeLeft;
                         idCus = j;
                     }
                 }
@@ -154,22 +153,22 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
                     _listObjet[idCus].GetComponent<PlayerController>().idFood[i] = 0;
                     _listObjet[idCus].GetComponent<PlayerController>().OrderSussuce(i);
                     Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    GameObject g = Instantiate(Resources.Load("OrderEffect3/Food" + idFood), new Vector3(mousePosition.x, mousePosition.y, 0), Quaternion.identity) as GameObject;
-                    g.transform.SetParent(transform);
+                    GameObject cloneOrder = Instantiate(Resources.Load("OrderEffect3/Food" + idFood), new Vector3(mousePosition.x, mousePosition.y, 0), Quaternion.identity) as GameObject;
+                    cloneOrder.transform.SetParent(transform);
                     if (TutorialRes3.isTutorial == true)
                     {
                         // In the tutorial the effect is reparented three levels up, after the
                         // scale is set for the normal parent.
-                        g.transform.SetParent(transform.parent.parent.parent);
+                        cloneOrder.transform.SetParent(transform.parent.parent.parent);
                     }
-                    g.transform.localScale = Vector3.one;
+                    cloneOrder.transform.localScale = Vector3.one;
                     if (idFood == 13)
                     {
                         // Nacho effects are moved onto this dish's parent at its local position.
-                        g.transform.SetParent(transform.parent);
-                        g.transform.localPosition = transform.localPosition;                        
+                        cloneOrder.transform.SetParent(transform.parent);
+                        cloneOrder.transform.localPosition = transform.localPosition;                        
                     }
-                    g.GetComponent<MoveOrder>()._target = _listObjet[idCus].transform;
+                    cloneOrder.GetComponent<MoveOrder>()._target = _listObjet[idCus].transform;
                     if (transform.Find("Burrito") != null)
                     {
 
@@ -197,8 +196,7 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
                     {
                         // Nacho frees its fried slot in the manager and hides itself; idFood is
                         // zeroed here so the slot reads empty.
-                        int index = gameObject.GetComponent<Fried>().index;
-                        Manage.List_Fried["Fried" + index] = 0;
+                        Manage.List_Fried["Fried" + gameObject.GetComponent<Fried>().index] = 0;
                         gameObject.GetComponent<Image>().enabled = false;
                         idFood = 0;
                     }
@@ -431,18 +429,18 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
     /// After a delay, spawns a combo only if the count still equals number, so a broken or advanced
     /// combo skips it.
     /// </summary>
-    IEnumerator comboStar(GameObject g, float time, int number)
+    IEnumerator comboStar(GameObject customer, float time, int number)
     {
         yield return new WaitForSeconds(time);
-        print(g.name);
+        print(customer.name);
         if (GameManage.coutCombo == number)
 
         {
 
             GameObject combo = Instantiate(Resources.Load("Prefab/Combo"), new Vector3(1, 1, 1), Quaternion.identity) as GameObject;
-            combo.transform.parent = g.transform.parent;
+            combo.transform.parent = customer.transform.parent;
             combo.transform.localScale = new Vector3(1, 1, 1);
-            combo.transform.localPosition = g.transform.localPosition;
+            combo.transform.localPosition = customer.transform.localPosition;
             combo.GetComponent<ComboController>().numberCombo = number;
             combo.SetActive(true);
         }
@@ -451,12 +449,12 @@ public class DragOderFood2 : MonoBehaviour, IPointerClickHandler
     /// <summary>
     /// Spawns a combo display at the customer's local position under the customer's parent.
     /// </summary>
-    void CallCombo(GameObject g, int number)
+    void CallCombo(GameObject customer, int number)
     {
         GameObject combo = Instantiate(Resources.Load("Prefab/Combo"), new Vector3(1, 1, 1), Quaternion.identity) as GameObject;
-        combo.transform.SetParent(g.transform.parent);
+        combo.transform.SetParent(customer.transform.parent);
         combo.transform.localScale = new Vector3(1, 1, 1);
-        combo.transform.localPosition = g.transform.localPosition;
+        combo.transform.localPosition = customer.transform.localPosition;
         combo.GetComponent<ComboController>().numberCombo = number;
         combo.SetActive(true);
     }
