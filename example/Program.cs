@@ -140,8 +140,8 @@ public static class Program
 		string s = PlayerPrefs.GetString (key, null);
 		if (!string.IsNullOrEmpty (s))
 			return s.Length > 60 ? s.Substring (0, 60) + "..." : s;
-		int i = PlayerPrefs.GetInt (key, int.MinValue);
-		return i != int.MinValue ? i.ToString () : PlayerPrefs.GetFloat (key).ToString ();
+		int number = PlayerPrefs.GetInt (key, int.MinValue);
+		return number != int.MinValue ? number.ToString () : PlayerPrefs.GetFloat (key).ToString ();
 	}
 
 	/// <summary>One line: name, active state, and what its Text, Image and Button show.</summary>

@@ -5,7 +5,7 @@ using UnityEngine.Audio;
 using Xunit;
 using Device = Assets.SimpleAndroidNotifications.NotificationManager;
 
-/// <summary>The map's other jobs: boosts, missions, gem shop, hearts and rewards, shop link, sound, notifications.</summary>
+/// <summary>The map's other parts: boosts, missions, gem shop, hearts and rewards, shop link, sound, notifications.</summary>
 public class MapTests
 {
 	const string Boosts = "Canvas/LevelScreen/Boosts/";

@@ -457,7 +457,7 @@ namespace UnityEngine {
 			if (!(c is Behaviour b) || b.destroyed) return;
 			var g = b.go;
 			bool act = g.live && !g.destroyed && g.activeInHierarchy;
-			if (!act && b is MonoBehaviour m0) StopCoroutines(m0, x => true);
+			if (!act && b is MonoBehaviour mb) StopCoroutines(mb, x => true);
 			if (act && !b.awoken) {
 				b.awoken = true;
 				Call(b, "Awake");

@@ -280,11 +280,11 @@ namespace UnityEngine {
 				foreach (Camera c in Engine.FindAll(typeof(Camera)))
 					if (c.CompareTag("MainCamera")) return c;
 				if (!Alive(fallback)) {
-					var b = Engine.BeginBuild();
+					var batch = Engine.BeginBuild();
 					var g = new GameObject("Main Camera") { tag = "MainCamera" };
 					g.transform.position = new Vector3(0, 0, -10);
 					fallback = g.AddComponent<Camera>();
-					Engine.EndBuild(b, false);
+					Engine.EndBuild(batch, false);
 				}
 				return fallback;
 			}
