@@ -6,13 +6,13 @@ public class AndroidNotificationManager : NotificationManager
 	{
 	}
 
-	public override void ScheduleNotification(float p_time, string p_str1, string p_str2)
+	public override void ScheduleNotification(float p_time, string p_title, string p_message)
 	{
 		// The delay is given in minutes and the notification uses the app icon.
 		Assets.SimpleAndroidNotifications.NotificationManager.SendWithAppIcon(
 			System.TimeSpan.FromMinutes(p_time),
-			p_str1,
-			p_str2,
+			p_title,
+			p_message,
 			new Color(0, 0.6f, 1),
 			Assets.SimpleAndroidNotifications.NotificationIcon.Message);
 	}

@@ -28,7 +28,7 @@ public class BoostDoubleCoin : MonoBehaviour
 			// The boost tutorial grants 4 uses; the text shows "x3" for a count of 4.
 			if(TutorialController.HasTutorial("TutorialBoost2")) {
 				GameConstan.AddNumberDoubleCoin(4);
-				GameConstan.isSaveSomeThing("TutorialBoost2");
+				GameConstan.saveSomeThing("TutorialBoost2");
 				itemBoost.color = new Color(1, 1, 1, 1f);
 				StartCoroutine(AnimationOpen());
             }

@@ -27,7 +27,7 @@ public class BoostFastCook : MonoBehaviour
 			itemBoost.color = new Color(1, 1, 1, 0.4f);
 			if(TutorialController.HasTutorial("TutorialBoost3")) {
 				GameConstan.AddNumberFastCook(4);
-				GameConstan.isSaveSomeThing("TutorialBoost3");
+				GameConstan.saveSomeThing("TutorialBoost3");
 				itemBoost.color = new Color(1, 1, 1, 1f);
 				StartCoroutine(AnimationOpen());
             }

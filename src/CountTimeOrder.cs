@@ -10,10 +10,10 @@ public class CountTimeOrder : MonoBehaviour {
 	public float _TimeWait;
 	public bool ResetTime;
 	public Image imgTime;
-	float _timeLeft;
+	float _timeWaited;
 
 	void OnEnable () {
-		_timeLeft = 0;
+		_timeWaited = 0;
 		ResetTime = false;
 		imgTime.fillAmount = 1;
 	}
@@ -21,12 +21,12 @@ public class CountTimeOrder : MonoBehaviour {
 	void Update () {
 		if (ResetTime) {
 			ResetTime = false;
-			_timeLeft = 0;
+			_timeWaited = 0;
 		}
 		// Frozen in the same tutorials as the customer's own wait.
 		if (!TutorialController.isTutorial && !TutorialRes3.isTutorial) {
-			_timeLeft += Time.deltaTime;
+			_timeWaited += Time.deltaTime;
 		}
-		imgTime.fillAmount = _TimeWait > 0 ? 1f - _timeLeft / _TimeWait : 1f;
+		imgTime.fillAmount = _TimeWait > 0 ? 1f - _timeWaited / _TimeWait : 1f;
 	}
 }

@@ -105,21 +105,21 @@ public static class GameConstan {
 	/// <summary>
 	/// Adds number (1 when a mission is done, -1 when its reward is claimed).
 	/// </summary>
-	public static void setNumberMission (int number) {
+	public static void addNumberMission (int number) {
 		Add (KEY_MISSION, number);
 	}
 
 	/// <summary>
 	/// Marks key as saved, so PlayerPrefs.HasKey(key) is true from now on.
 	/// </summary>
-	public static void isSaveSomeThing (string key) {
+	public static void saveSomeThing (string key) {
 		PlayerPrefs.SetInt (key, 1);
 	}
 
 	/// <summary>
 	/// Keeps the best star count of a level under "numberStar" + level; a lower count is ignored.
 	/// </summary>
-	public static void isSaveStar (int star, string level) {
+	public static void saveStar (int star, string level) {
 		if (star > PlayerPrefs.GetInt ("numberStar" + level, 0)) {
 			PlayerPrefs.SetInt ("numberStar" + level, star);
 		}

@@ -10,7 +10,7 @@ public class GameWin : MonoBehaviour {
 	void OnEnable () {
 		int value = TopBar.instance.GoalValue ();
 		int star = value >= GameSetting.STAR3 ? 3 : value >= GameSetting.STAR2 ? 2 : 1;
-		GameConstan.isSaveStar (star, GameSetting.Num_Levels.ToString ());
+		GameConstan.saveStar (star, GameSetting.Num_Levels.ToString ());
 		// The map has 90 levels; winning the last one opens nothing.
 		if (GameSetting.Num_Levels < 90 && GameSetting.Num_Levels + 1 > PlayerPrefs.GetInt ("Levels", 1)) {
 			PlayerPrefs.SetInt ("Levels", GameSetting.Num_Levels + 1);

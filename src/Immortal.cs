@@ -19,7 +19,7 @@ public class Immortal : MonoBehaviour {
 		if (instance == null)
 		{
 			instance = this;
-			_audioMixed.SetFloat (sound, 0);
+			_audioMixed.SetFloat (sound, unmute);
 			DontDestroyOnLoad(gameObject);
 		}
 		else

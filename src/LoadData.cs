@@ -23,7 +23,7 @@ public class LoadData : MonoBehaviour
     instance = this;
     // Boosts act from restaurant 2 on: reaching level 31, 32, 33 unlocks startBoost1..3.
     for (int b = 1; b <= 3 && PlayerPrefsX.GetInt("Levels", 1) >= 30 + b; b++)
-      GameConstan.isSaveSomeThing("startBoost" + b);
+      GameConstan.saveSomeThing("startBoost" + b);
 
     // The flag is cleared before use, so the star-upgrade marker appears only once per unlock.
     if (PlayerPrefsX.GetBool("openNewLevel", false))
@@ -77,7 +77,7 @@ public class LoadData : MonoBehaviour
 
         Drag_Level[i].numberStar = star;
         //save star
-        GameConstan.isSaveStar(star, Drag_Level[i].idLevel.ToString());
+        GameConstan.saveStar(star, Drag_Level[i].idLevel.ToString());
 
         if (star == 0)
         {

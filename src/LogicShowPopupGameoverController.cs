@@ -23,22 +23,22 @@ public class LogicShowPopupGameoverController : MonoBehaviour {
 	/// the plist into PlayerPrefs on every call.
 	/// </summary>
 	public static void showRateCouter (int numberGameover) {
-		Dictionary<string, object> dict1 = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
+		Dictionary<string, object> settings = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
 		// key
 		if (PlayerPrefs.HasKey ("isAlreadyRateGame") == true) {
 			Debug.Log ("i'm rated this game");
 			showSbrOrAds (numberGameover);
 		} else {
 			// if not have key
-			PlayerPrefs.SetString ("rateCounter1",dict1["rateCounter1"].ToString());	
-			PlayerPrefs.SetString ("rateCounter2",dict1["rateCounter2"].ToString());	
-			PlayerPrefs.SetString ("CanRate_",dict1["CanRate_"].ToString());	
-			PlayerPrefs.SetString ("RateSystem",dict1["RateSystem"].ToString());		
+			PlayerPrefs.SetString ("rateCounter1",settings["rateCounter1"].ToString());	
+			PlayerPrefs.SetString ("rateCounter2",settings["rateCounter2"].ToString());	
+			PlayerPrefs.SetString ("CanRate_",settings["CanRate_"].ToString());	
+			PlayerPrefs.SetString ("RateSystem",settings["RateSystem"].ToString());		
 			int rates1 = int.Parse(PlayerPrefs.GetString("rateCounter1"));
 			int rates2 = int.Parse(PlayerPrefs.GetString("rateCounter2"));
-			string Ratings = PlayerPrefs.GetString("CanRate_");
+			string canRate = PlayerPrefs.GetString("CanRate_");
 			string system = PlayerPrefs.GetString("RateSystem");
-			if (Ratings == "YES") {
+			if (canRate == "YES") {
 				// Example with rateCounter1=3 and rateCounter2=5: rounds 3 and 6 prompt, then
 				// rounds where (n-3)%5==0, so 8, 13, 18. Both counters must be non-zero, or the
 				// modulo throws.
@@ -85,12 +85,12 @@ public class LogicShowPopupGameoverController : MonoBehaviour {
 	/// Having "is_buy_starter_pack" stops both, while "buyAnyThing" stops only ads.
 	/// </summary>
 	public static void showSbrOrAds (int indexGameOver) {
-		Dictionary<string, object> dict1 = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
+		Dictionary<string, object> settings = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
 		if (PlayerPrefs.HasKey ("is_buy_starter_pack") == true) {
 			Debug.Log ("i'm BuyStarterpack this game");
 		} else {
-			PlayerPrefs.SetString ("AdsShowEvery", dict1["AdsShowEvery"].ToString());	
-			PlayerPrefs.SetString ("SPShowEvery", dict1["SPShowEvery"].ToString());	
+			PlayerPrefs.SetString ("AdsShowEvery", settings["AdsShowEvery"].ToString());	
+			PlayerPrefs.SetString ("SPShowEvery", settings["SPShowEvery"].ToString());	
 			if (indexGameOver > 0 && indexGameOver % int.Parse(PlayerPrefs.GetString("SPShowEvery")) == 0) {
 				GameManage.instance.PopupStarterPack.SetActive(true);
 				Debug.Log("show SP");

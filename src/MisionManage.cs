@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using System;
 
@@ -36,14 +35,13 @@ public class MisionManage : MonoBehaviour
       }
     }
 
-    List<MISSION> _listMis = CookingDataManager.Data.MISSION;
     // Builds one row per mission, and _info points to the current row for the show methods.
-    foreach (MISSION _mis in _listMis)
+    foreach (MISSION _mis in CookingDataManager.Data.MISSION)
     {
-      GameObject _obj = Instantiate(_misson) as GameObject;
-      _obj.transform.SetParent(_Grid);
-      _obj.transform.localScale = Vector3.one;
-      _info = _obj.GetComponent<MissionInfo>();
+      GameObject _row = Instantiate(_misson);
+      _row.transform.SetParent(_Grid);
+      _row.transform.localScale = Vector3.one;
+      _info = _row.GetComponent<MissionInfo>();
       _info.txtMissionName.text = _mis.NAME;
       _info.txtMissionContent.text = _mis.CONTENT;
       _info.txtCoins.text = _mis.COINS_REWARD;
@@ -66,8 +64,8 @@ public class MisionManage : MonoBehaviour
         {
           //== 0 and not in prefabs
           showClaimBtn();
-          GameConstan.isSaveSomeThing(_info.txtMissionName.text);
-          GameConstan.setNumberMission(1);
+          GameConstan.saveSomeThing(_info.txtMissionName.text);
+          GameConstan.addNumberMission(1);
         }
       }
     }

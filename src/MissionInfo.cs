@@ -18,7 +18,7 @@ public class MissionInfo : MonoBehaviour
     Debug.Log("what's Name Missios :" + txtMissionContent.text + ":");
     // The mission content marks it claimed (LoadInfoMission then shows it complete); the name
     // marks it counted.
-    GameConstan.isSaveSomeThing(txtMissionContent.text);
+    GameConstan.saveSomeThing(txtMissionContent.text);
     btnClaim_On.gameObject.SetActive(false);
     imgComplete.gameObject.SetActive(true);
 
@@ -28,7 +28,7 @@ public class MissionInfo : MonoBehaviour
 
     GameConstan.AddGem(_gem);
     GameConstan.AddCoin(_coin);
-    GameConstan.setNumberMission(-1);
+    GameConstan.addNumberMission(-1);
     GameManage._isClaim = true;
   }
 }

@@ -13,13 +13,13 @@ public class NewTutorials : MonoBehaviour {
 			tortelliniTutorial.SetActive(true);
 		else if(_currentLevel == 35 && !PlayerPrefs.HasKey("TutorialKet"))
 			ketchupTutorial.SetActive(true);
-		else if(_currentLevel == 36 && !PlayerPrefs.HasKey("TutorialOlive"))
+		else if(_currentLevel == GameConstan.olivesAllowedLevel && !PlayerPrefs.HasKey("TutorialOlive"))
 			oliveTutorial.SetActive(true);
 		else if(_currentLevel == 75 && !PlayerPrefs.HasKey("TutorialFriedRice"))
 			tortelliniTutorial.SetActive(true);
 		else if(_currentLevel == 77 && !PlayerPrefs.HasKey("TutorialSoyaSauce"))
 			ketchupTutorial.SetActive(true);
-		else if(_currentLevel == 80 && !PlayerPrefs.HasKey("TutorialRedPeppers"))
+		else if(_currentLevel == GameConstan.redPeppersAllowedLevel && !PlayerPrefs.HasKey("TutorialRedPeppers"))
 			oliveTutorial.SetActive(true);
 
 	}
@@ -38,7 +38,7 @@ public class NewTutorials : MonoBehaviour {
 			ketchupTutorial.SetActive(false);
 			PlayerPrefs.SetInt("TutorialKet", 1);
 			break;
-		case 36:
+		case GameConstan.olivesAllowedLevel:
 			oliveTutorial.SetActive(false);
 			PlayerPrefs.SetInt("TutorialOlive", 1);
 			break;
@@ -50,7 +50,7 @@ public class NewTutorials : MonoBehaviour {
 			ketchupTutorial.SetActive(false);
 			PlayerPrefs.SetInt("TutorialSoyaSauce", 1);
 			break;
-		case 80:
+		case GameConstan.redPeppersAllowedLevel:
 			oliveTutorial.SetActive(false);
 			PlayerPrefs.SetInt("TutorialRedPeppers", 1);
 			break;

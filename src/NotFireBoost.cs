@@ -27,7 +27,7 @@ public class NotFireBoost : MonoBehaviour
 			itemBoost.color = new Color(1, 1, 1, 0.4f);
 			if(TutorialController.HasTutorial("TutorialBoost1")) {
 				GameConstan.AddNumberNotFire(4);
-				GameConstan.isSaveSomeThing("TutorialBoost1");
+				GameConstan.saveSomeThing("TutorialBoost1");
 				itemBoost.color = new Color(1, 1, 1, 1f);
 				StartCoroutine(AnimationOpen());
 			}

@@ -27,9 +27,9 @@ public class NotificationManager : MonoBehaviour
   /// Schedules the notification.
   /// </summary>
   /// <param name="p_time">P_time in minutes (min)</param>
-  /// <param name="p_str1">Content</param>
-  /// <param name="p_str2">Action</param>
-	public virtual void ScheduleNotification(float p_time, string p_str1, string p_str2)
+  /// <param name="p_title">Title</param>
+  /// <param name="p_message">Message</param>
+	public virtual void ScheduleNotification(float p_time, string p_title, string p_message)
 	{
 	}
 	public virtual void CancelAllNotifications()

@@ -18,9 +18,9 @@ public class RatingManager : MonoBehaviour {
 			numberAddCoin = 0;
 		} else {
 			TextRate.text = PlayerPrefs.GetString ("rateText");	
-			Dictionary<string, object> dict1 = (Dictionary<string, object>)Plist.readPlistSource (PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
-			NumberAddGem = int.Parse(dict1["numberGemReward"].ToString());
-			numberAddCoin = int.Parse(dict1["numberCoinReward"].ToString());	
+			Dictionary<string, object> settings = (Dictionary<string, object>)Plist.readPlistSource (PlayerPrefs.GetString ("KEY_CONTENT_PLIST"));
+			NumberAddGem = int.Parse(settings["numberGemReward"].ToString());
+			numberAddCoin = int.Parse(settings["numberCoinReward"].ToString());	
 		}
 	}
 	void Start () {

@@ -44,7 +44,7 @@ public class SetData : MonoBehaviour {
     public void loadingDay(Transform transform,int timeAnimation,int nextScene)
     {
         StartCoroutine(LoadNewScene(timeAnimation, nextScene));
-             GameObject obj = Instantiate((GameObject)Resources.Load("Loading")) as GameObject;
+             GameObject obj = Instantiate((GameObject)Resources.Load("Loading"));
             obj.transform.SetParent(transform);
             obj.transform.localPosition = Vector3.zero;
              obj.transform.localScale = Vector3.one;

@@ -46,7 +46,7 @@ public class reward1Gem : MonoBehaviour {
 	/// </summary>
 	public void addHeart(int number){
 		SoundManager.instance.SoundButtonClick ();
-		if(GameConstan.GetHeart() ==5){
+		if(GameConstan.GetHeart() == GameConstan.MaxHeart){
 			return;
 		}
 		if(GameConstan.GetHeart() == 3){
