@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -398,8 +397,7 @@ public class GameManage : MonoBehaviour
         // the dictionary lookup throws.
         Dictionary<string, object> res = (Dictionary<string, object>)Plist.readPlistSource(PlayerPrefs.GetString("KEY_CONTENT_PLIST"));
         PlayerPrefs.SetString("AdsOnPause", res["AdsOnPause"].ToString());
-        string getAdsOnPause = PlayerPrefs.GetString("AdsOnPause");
-        if (getAdsOnPause == "ON")
+        if (PlayerPrefs.GetString("AdsOnPause") == "ON")
         {
         }
     }
@@ -486,12 +484,12 @@ public class GameManage : MonoBehaviour
                         {
                             if (ListOrders[idListOrder].GetComponent<ListOrder>().checkCus == false)
                             {
-                                var Object = Instantiate(Player[_rand], Spawnpoints[idSpawnpoint].localPosition, Quaternion.identity);
-                                Object.transform.SetParent(Background.transform, false);
-                                Object.transform.localPosition = Spawnpoints[idSpawnpoint].localPosition;
-                                Object.transform.SetSiblingIndex(0);
-                                Object.GetComponent<PlayerController>()._target = ListOrders[idListOrder].transform;
-                                Object.GetComponent<PlayerController>().indexCustomer = _rand + 1;
+                                var customer = Instantiate(Player[_rand], Spawnpoints[idSpawnpoint].localPosition, Quaternion.identity);
+                                customer.transform.SetParent(Background.transform, false);
+                                customer.transform.localPosition = Spawnpoints[idSpawnpoint].localPosition;
+                                customer.transform.SetSiblingIndex(0);
+                                customer.GetComponent<PlayerController>()._target = ListOrders[idListOrder].transform;
+                                customer.GetComponent<PlayerController>().indexCustomer = _rand + 1;
                                 // Checked before the increment below, so a follow-up spawn is
                                 // still queued when this customer is the last allowed one. That
                                 // extra call then does nothing, because the outer CountCus <
@@ -559,12 +557,12 @@ public class GameManage : MonoBehaviour
                     {
                         if (ListOrders[idListOrder].GetComponent<ListOrder>().checkCus == false)
                         {
-                            var Object = Instantiate(Player[_rand], Spawnpoints[idSpawnpoint].localPosition, Quaternion.identity);
-                            Object.transform.SetParent(Background.transform, false);
-                            Object.transform.localPosition = Spawnpoints[idSpawnpoint].localPosition;
-                            Object.transform.SetSiblingIndex(0);
-                            Object.GetComponent<PlayerController>()._target = ListOrders[idListOrder].transform;
-                            Object.GetComponent<PlayerController>().indexCustomer = _rand + 1;
+                            var customer = Instantiate(Player[_rand], Spawnpoints[idSpawnpoint].localPosition, Quaternion.identity);
+                            customer.transform.SetParent(Background.transform, false);
+                            customer.transform.localPosition = Spawnpoints[idSpawnpoint].localPosition;
+                            customer.transform.SetSiblingIndex(0);
+                            customer.GetComponent<PlayerController>()._target = ListOrders[idListOrder].transform;
+                            customer.GetComponent<PlayerController>().indexCustomer = _rand + 1;
                             Invoke("InitChar", UnityEngine.Random.Range(GameSetting.ListTimeCusRandom[0], GameSetting.ListTimeCusRandom[1]));
                             CountCus++;
                             ListOrders[idListOrder].GetComponent<ListOrder>().checkCus = true;
@@ -983,12 +981,12 @@ public class GameManage : MonoBehaviour
     public void loadingDay(Transform transform, int timeAnimation, int nextScene)
     {
         StartCoroutine(LoadNewScene(timeAnimation, nextScene));
-        GameObject tim_animation = (GameObject)Instantiate(Resources.Load("Loading"));
-        tim_animation.transform.SetParent(transform);
-        tim_animation.transform.localPosition = Vector3.zero;
-        tim_animation.transform.localScale = Vector3.one;
-        tim_animation.transform.Find("Animlogo").GetComponent<LoadingAnimation>().timeLoad = 5;
-        tim_animation.transform.Find("Animlogo").GetComponent<LoadingAnimation>().Animation();
+        GameObject loadingScreen = (GameObject)Instantiate(Resources.Load("Loading"));
+        loadingScreen.transform.SetParent(transform);
+        loadingScreen.transform.localPosition = Vector3.zero;
+        loadingScreen.transform.localScale = Vector3.one;
+        loadingScreen.transform.Find("Animlogo").GetComponent<LoadingAnimation>().timeLoad = 5;
+        loadingScreen.transform.Find("Animlogo").GetComponent<LoadingAnimation>().Animation();
     }
 
 

@@ -130,18 +130,18 @@ public class PlayerController : MonoBehaviour
                 break;
             case 1:
                 // r1 is 1 or 2, giving sprites burger2 or burger3.
-                int r1 = (int)Random.Range(1, 3);
+                int r1 = Random.Range(1, 3);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Upgrade/Up" + GameSetting.BurgerUp + "/burger" + (r1 + 1));
                 idFood[index] = r1;
                 break;
             case 2:
-                int r2 = (int)Random.Range(1, 4);
+                int r2 = Random.Range(1, 4);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Upgrade/Up" + GameSetting.BurgerUp + "/burger" + (r2 + 1));
                 idFood[index] = r2;
                 break;
             case 3:
                 // r3 is 1 to 5, giving sprites burger2 to burger6.
-                int r3 = (int)Random.Range(1, 6);
+                int r3 = Random.Range(1, 6);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Upgrade/Up" + GameSetting.BurgerUp + "/burger" + (r3 + 1));
                 idFood[index] = r3;
                 break;
@@ -162,7 +162,7 @@ public class PlayerController : MonoBehaviour
                 break;
             case 2:
                 // r2 is 6 or 7, because the upper bound is exclusive.
-                int r2 = (int)Random.Range(6, 8);
+                int r2 = Random.Range(6, 8);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Upgrade/Up" + GameSetting.HotdogUp + "/hd" + r2);
                 idFood[index] = r2;
                 break;
@@ -177,7 +177,7 @@ public class PlayerController : MonoBehaviour
         switch (id)
         {
             case 1:
-                int r1 = (int)Random.Range(1, 3);
+                int r1 = Random.Range(1, 3);
                 // The Restaurant 2 tutorial always orders burrito_2.
                 if (TutorialRes2.isTutorial)
                 {
@@ -191,24 +191,24 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r1;
                 break;
             case 2:
-                int r2 = (int)Random.Range(1, 4);
+                int r2 = Random.Range(1, 4);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_" + r2);
 
                 idFood[index] = r2;
                 break;
             case 3:
-                int r3 = (int)Random.Range(1, 5);
+                int r3 = Random.Range(1, 5);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_" + r3);
 
                 idFood[index] = r3;
                 break;
             case 4:
-                int r4 = (int)Random.Range(1, 7);
+                int r4 = Random.Range(1, 7);
                 // Before the olives level the draw is redone as 1 to 5, so burrito_6 and id 6 only
                 // appear from that level on.
                 if (GameSetting.Num_Levels < GameConstan.olivesAllowedLevel)
                 {
-                    r4 = (int)Random.Range(1, 6);
+                    r4 = Random.Range(1, 6);
                 }
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant2/Up" + GameSetting.BurritoUp + "/burrito_" + r4);
                 idFood[index] = r4;
@@ -224,7 +224,7 @@ public class PlayerController : MonoBehaviour
         switch (id)
         {
             case 1:
-                int r1 = (int)Random.Range(1, 3);
+                int r1 = Random.Range(1, 3);
                 if (TutorialRes2.isTutorial)
                 {
                     r1 = 1;
@@ -241,7 +241,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r1 + 6;
                 break;
             case 2:
-                int r2 = (int)Random.Range(1, 4);
+                int r2 = Random.Range(1, 4);
                 if (GameSetting.Num_Levels < GameConstan.olivesAllowedLevel)
                 {
                     // Before the olives level, taco ids 9, 10 and 11 step down until they reach 8.
@@ -258,7 +258,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r2 + 6;
                 break;
             case 3:
-                int r3 = (int)Random.Range(1, 5);
+                int r3 = Random.Range(1, 5);
                 if (GameSetting.Num_Levels < GameConstan.olivesAllowedLevel)
                 {
                     // Same cap as above. Example: r3 = 4 gives 10, then 9, then 8. The result is
@@ -275,7 +275,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r3 + 6;
                 break;
             case 4:
-                int r4 = (int)Random.Range(1, 6);
+                int r4 = Random.Range(1, 6);
                 if (GameSetting.Num_Levels < GameConstan.olivesAllowedLevel)
                 {
                     // Same cap: r4 = 5 gives 11, then 10, 9 and 8, so pre-olives orders never show
@@ -300,7 +300,7 @@ public class PlayerController : MonoBehaviour
         switch (id)
         {
             case 1:
-                int r1 = (int)Random.Range(1, 3);
+                int r1 = Random.Range(1, 3);
                 if (TutorialRes3.isTutorial)
                 {
                     // The Restaurant 3 tutorial always orders item 2 of this tier.
@@ -314,24 +314,24 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r1;
                 break;
             case 2:
-                int r2 = (int)Random.Range(1, 4);
+                int r2 = Random.Range(1, 4);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_" + r2);
 
                 idFood[index] = r2;
                 break;
             case 3:
-                int r3 = (int)Random.Range(1, 5);
+                int r3 = Random.Range(1, 5);
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_" + r3);
 
                 idFood[index] = r3;
                 break;
             case 4:
-                int r4 = (int)Random.Range(1, 7);
+                int r4 = Random.Range(1, 7);
                 // Before the red-peppers level the draw is redone as 1 to 5, so id 6 is held back
                 // until then.
                 if (GameSetting.Num_Levels < GameConstan.redPeppersAllowedLevel)
                 {
-                    r4 = (int)Random.Range(1, 6);
+                    r4 = Random.Range(1, 6);
                 }
                 obj.GetComponent<MenuOrder>().listFood[index].sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.BurritoUp2 + "/burrito_" + r4);
                 idFood[index] = r4;
@@ -344,7 +344,7 @@ public class PlayerController : MonoBehaviour
         switch (id)
         {
             case 1:
-                int r1 = (int)Random.Range(1, 3);
+                int r1 = Random.Range(1, 3);
                 if (TutorialRes3.isTutorial)
                 {
                     // The Restaurant 3 tutorial always orders id 7, which is taco_1.
@@ -361,7 +361,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r1 + 6;
                 break;
             case 2:
-                int r2 = (int)Random.Range(1, 4);
+                int r2 = Random.Range(1, 4);
                 if (GameSetting.Num_Levels < GameConstan.redPeppersAllowedLevel)
                 {
                     // Before the red-peppers level, dry-noodle ids 9 to 11 step down to 8, the
@@ -377,7 +377,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r2 + 6;
                 break;
             case 3:
-                int r3 = (int)Random.Range(1, 5);
+                int r3 = Random.Range(1, 5);
                 if (GameSetting.Num_Levels < GameConstan.redPeppersAllowedLevel)
                 {
                     while (r3 + 6 == 9 || r3 + 6 == 11 || r3 + 6 == 10)
@@ -392,7 +392,7 @@ public class PlayerController : MonoBehaviour
                 idFood[index] = r3 + 6;
                 break;
             case 4:
-                int r4 = (int)Random.Range(1, 6);
+                int r4 = Random.Range(1, 6);
                 if (GameSetting.Num_Levels < GameConstan.redPeppersAllowedLevel)
                 {
                     while (r4 + 6 == 9 || r4 + 6 == 11 || r4 + 6 == 10)

@@ -165,17 +165,17 @@ public class TutorialController : MonoBehaviour
 				ActiveTutorial (step);
                // Step 2 puts a hidden copy of the live pan button under the tutorial panel, placed
                // where the panel's own "btnPanT1" sits, and hides that placeholder.
-               GameObject handX = Instantiate(btnPanT1) as GameObject;
-               handX.transform.SetParent(Tutorial[2].transform);
-                handX.transform.localScale = Vector3.one;
-                handX.transform.localPosition = Tutorial[2].transform.Find("btnPanT1").localPosition;
-                handX.SetActive(false);
+               GameObject panCopy = Instantiate(btnPanT1);
+               panCopy.transform.SetParent(Tutorial[2].transform);
+                panCopy.transform.localScale = Vector3.one;
+                panCopy.transform.localPosition = Tutorial[2].transform.Find("btnPanT1").localPosition;
+                panCopy.SetActive(false);
                Tutorial[2].transform.Find("btnPanT1").gameObject.SetActive(false);
-                CanvasGroup b = Tutorial[2].gameObject.GetComponent<CanvasGroup>();
+                CanvasGroup canvasGroup = Tutorial[2].gameObject.GetComponent<CanvasGroup>();
 		        // Adds a CanvasGroup if the panel has none and turns off its raycast blocking, so
 		        // taps reach the real pan underneath.
-		        if ( b== null) b =  Tutorial[2].gameObject.AddComponent<CanvasGroup>();
-		        if (b != null)  b.blocksRaycasts = false;
+		        if ( canvasGroup== null) canvasGroup =  Tutorial[2].gameObject.AddComponent<CanvasGroup>();
+		        if (canvasGroup != null)  canvasGroup.blocksRaycasts = false;
 
                
 
@@ -250,15 +250,15 @@ public class TutorialController : MonoBehaviour
 		case 11:
 				CurrentStep = 11;
 				ActiveTutorial (step);
-				DragButton drag2 = Tutorial [11].transform.Find ("btnPanT1").gameObject.GetComponent<DragButton> ();
-				drag2.burn = true;
+				DragButton pan = Tutorial [11].transform.Find ("btnPanT1").gameObject.GetComponent<DragButton> ();
+				pan.burn = true;
 			break;
 
 		case 12:
 				CurrentStep = 12;
 				ActiveTutorial (step);
-				DragOderFood drag3 = Tutorial [12].transform.Find ("btnDish1").gameObject.GetComponent<DragOderFood> ();
-				drag3.idFood = 1;
+				DragOderFood dish = Tutorial [12].transform.Find ("btnDish1").gameObject.GetComponent<DragOderFood> ();
+				dish.idFood = 1;
 			break;
 
 

@@ -63,14 +63,14 @@ public class TutorialRes3 : MonoBehaviour {
 				ActiveTutorial (step);
 				// The highlight is a copy of the real pan placed over the overlay at the same
 				// local position, with a star on it.
-				GameObject btn2 = Instantiate (btnPanT1) as GameObject;
-				btn2.transform.SetParent (Tutorial [2].transform);
-				btn2.transform.localScale = Vector3.one;
-				btn2.transform.localPosition = btnPanT1.transform.localPosition;
-				GameObject star2 = Instantiate (starAnim) as GameObject;
-				star2.transform.SetParent (btn2.transform);
-				star2.transform.localScale = Vector3.one;
-				star2.transform.localPosition = Vector3.zero;
+				GameObject panCopy = Instantiate (btnPanT1);
+				panCopy.transform.SetParent (Tutorial [2].transform);
+				panCopy.transform.localScale = Vector3.one;
+				panCopy.transform.localPosition = btnPanT1.transform.localPosition;
+				GameObject starEff = Instantiate (starAnim);
+				starEff.transform.SetParent (panCopy.transform);
+				starEff.transform.localScale = Vector3.one;
+				starEff.transform.localPosition = Vector3.zero;
 				break;
 			case 3:
 				CurrentStep = 3;
